@@ -1,0 +1,240 @@
+// Stand-in for Fireball.CodeEditor: the editor control, written from the calls of this repository.
+// It edits plain text on a RichTextBox, which brings undo, redo, cut, copy, paste and select all;
+// colouring and folded drawing are a renderer's work and are not drawn.
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Fireball.Syntax;
+
+namespace Fireball.Windows.Forms
+{
+    public class CodeEditorControl : RichTextBox
+    {
+        public CodeEditorControl()
+        {
+            this.Multiline = true;
+            this.WordWrap = false;
+            this.AcceptsTab = true;
+            this.DetectUrls = false;
+            this.ScrollBars = RichTextBoxScrollBars.Both;
+            this.Encoding = Encoding.Default;
+            this.Document = new SyntaxDocument(this);
+            this.Selection = new Selection(this);
+            this.Caret = new Caret(this);
+            this.ActiveViewControl = new EditViewControl(this);
+        }
+
+        public readonly SyntaxDocument Document;
+        public readonly Selection Selection;
+        public readonly Caret Caret;
+        public readonly EditViewControl ActiveViewControl;
+        public Encoding Encoding;
+        public bool Saved;
+        public bool AllowBreakPoints;
+        public int TabSize = 4;
+
+        public event EventHandler FileNameChanged;
+
+        private string fileName = string.Empty;
+        public string FileName
+        {
+            get { return fileName; }
+            set
+            {
+                fileName = value ?? string.Empty;
+                FileNameChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private string fontName = "Tahoma";
+        public string FontName
+        {
+            get { return fontName; }
+            set { fontName = value; this.Font = new Font(fontName, fontSize); }
+        }
+
+        private float fontSize = 10F;
+        public float FontSize
+        {
+            get { return fontSize; }
+            set { fontSize = value; this.Font = new Font(fontName, fontSize); }
+        }
+
+        /// <summary>
+        /// Reads the file in its byte-order mark's encoding, else in Encoding.
+        /// </summary>
+        public void Open(string Filename)
+        {
+            using (StreamReader Reader = new StreamReader(Filename, this.Encoding, true))
+            {
+                this.Text = Reader.ReadToEnd();
+                this.Encoding = Reader.CurrentEncoding;
+            }
+            this.Modified = false;
+            this.Select(0, 0);
+            this.FileName = Filename;
+        }
+
+        public void Save(string Filename)
+        {
+            File.WriteAllText(Filename, this.Text, this.Encoding);
+            this.Document.Modified = false;
+            this.Saved = true;
+            this.FileName = Filename;
+        }
+
+        public void GotoLine(int Row)
+        {
+            this.Select(GetIndex(0, Row), 0);
+            this.ScrollToCaret();
+        }
+
+        /// <summary>
+        /// Asks for a line number (from 1) and goes there.
+        /// </summary>
+        public void ShowGotoLine()
+        {
+            using (Form Dialog = new Form())
+            using (NumericUpDown Number = new NumericUpDown())
+            using (Button OK = new Button())
+            {
+                Number.Minimum = 1;
+                Number.Maximum = Math.Max(1, this.Lines.Length);
+                Number.Value = this.Caret.CurrentRow + 1;
+                Number.SetBounds(8, 8, 120, 22);
+                OK.Text = "OK";
+                OK.DialogResult = DialogResult.OK;
+                OK.SetBounds(136, 8, 60, 22);
+                Dialog.Text = "Go To Line";
+                Dialog.ClientSize = new Size(204, 38);
+                Dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                Dialog.StartPosition = FormStartPosition.CenterParent;
+                Dialog.AcceptButton = OK;
+                Dialog.Controls.Add(Number);
+                Dialog.Controls.Add(OK);
+                if (Dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    GotoLine((int)Number.Value - 1);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Selects the next match after the caret; false when there is none.
+        /// </summary>
+        public bool FindNext(string Pattern, bool MatchCase, bool WholeWord, bool UseRegex)
+        {
+            Match Found = MakeRegex(Pattern, MatchCase, WholeWord, UseRegex, false).Match(this.Text, Math.Min(this.TextLength, this.SelectionStart + this.SelectionLength));
+            return SelectMatch(Found);
+        }
+
+        /// <summary>
+        /// Selects the nearest match before the selection; false when there is none.
+        /// </summary>
+        public bool FindPrevious(string Pattern, bool MatchCase, bool WholeWord, bool UseRegex)
+        {
+            Match Found = MakeRegex(Pattern, MatchCase, WholeWord, UseRegex, true).Match(this.Text, 0, this.SelectionStart);
+            return SelectMatch(Found);
+        }
+
+        public void RemoveCurrentWord()
+        {
+            Word Current = this.Caret.CurrentWord;
+            ReplaceRange(GetIndex(Current.Column, this.Caret.CurrentRow), Current.Text.Length, string.Empty);
+        }
+
+        public void RemoveCurrentRow()
+        {
+            int Row = this.Caret.CurrentRow;
+            int Start = GetIndex(0, Row);
+            int End = Row + 1 < this.Lines.Length ? GetIndex(0, Row + 1) : this.TextLength;
+            ReplaceRange(Start, End - Start, string.Empty);
+        }
+
+        /// <summary>
+        /// The index of a column in a row, kept inside the text.
+        /// </summary>
+        internal int GetIndex(int Column, int Row)
+        {
+            string[] Rows = this.Lines;
+            if (Rows.Length == 0 || Row < 0)
+            {
+                return 0;
+            }
+            if (Row >= Rows.Length)
+            {
+                return this.TextLength;
+            }
+            int Index = 0;
+            for (int i = 0; i < Row; i++)
+            {
+                Index += Rows[i].Length + 1;
+            }
+            return Index + Math.Max(0, Math.Min(Column, Rows[Row].Length));
+        }
+
+        /// <summary>
+        /// Puts new text in place of a span, as an edit that marks the document modified.
+        /// </summary>
+        internal void ReplaceRange(int Start, int Length, string NewText)
+        {
+            string Current = this.Text;
+            this.Text = Current.Substring(0, Start) + NewText + Current.Substring(Start + Length);
+            this.Select(Start + NewText.Length, 0);
+            this.Modified = true;
+        }
+
+        private static Regex MakeRegex(string Pattern, bool MatchCase, bool WholeWord, bool UseRegex, bool Backward)
+        {
+            string Expression = UseRegex ? Pattern : Regex.Escape(Pattern);
+            if (WholeWord)
+            {
+                Expression = @"\b" + Expression + @"\b";
+            }
+            RegexOptions Options = (MatchCase ? RegexOptions.None : RegexOptions.IgnoreCase) | RegexOptions.Multiline;
+            return new Regex(Expression, Backward ? Options | RegexOptions.RightToLeft : Options);
+        }
+
+        private bool SelectMatch(Match Found)
+        {
+            if (!Found.Success)
+            {
+                return false;
+            }
+            this.Select(Found.Index, Found.Length);
+            this.ScrollToCaret();
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// The view of the document that has the focus.
+    /// </summary>
+    public class EditViewControl
+    {
+        private readonly CodeEditorControl Control;
+
+        internal EditViewControl(CodeEditorControl Owner)
+        {
+            Control = Owner;
+        }
+
+        public Selection Selection
+        {
+            get { return Control.Selection; }
+        }
+
+        public void ScrollIntoView(TextPoint Point)
+        {
+            Control.ScrollToCaret();
+        }
+
+        public string GetTextAsRTF()
+        {
+            return Control.Rtf;
+        }
+    }
+}
