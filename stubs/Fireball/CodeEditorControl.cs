@@ -140,6 +140,100 @@ namespace Fireball.Windows.Forms
             return SelectMatch(Found);
         }
 
+        private string LastPattern = string.Empty;
+        private bool LastMatchCase;
+
+        /// <summary>
+        /// Repeats the last search of the find dialog forward, or backward.
+        /// </summary>
+        public bool FindNext()
+        {
+            return LastPattern.Length > 0 && FindNext(LastPattern, LastMatchCase, false, false);
+        }
+
+        public bool FindPrevious()
+        {
+            return LastPattern.Length > 0 && FindPrevious(LastPattern, LastMatchCase, false, false);
+        }
+
+        public void ShowFind()
+        {
+            ShowFindDialog(false);
+        }
+
+        public void ShowReplace()
+        {
+            ShowFindDialog(true);
+        }
+
+        /// <summary>
+        /// A small modeless dialog over the control: find what (and replace with), match case,
+        /// Find Next, and Replace and Replace All.
+        /// </summary>
+        private void ShowFindDialog(bool WithReplace)
+        {
+            Form Dialog = new Form();
+            TextBox FindWhat = new TextBox();
+            TextBox ReplaceWith = new TextBox();
+            CheckBox MatchCase = new CheckBox();
+            Button Next = new Button();
+            Button Replace = new Button();
+            Button ReplaceAll = new Button();
+            FindWhat.Name = "txtFindWhat";
+            FindWhat.Text = this.SelectionLength > 0 ? this.SelectedText : LastPattern;
+            FindWhat.SetBounds(8, 8, 200, 22);
+            ReplaceWith.Name = "txtReplaceWith";
+            ReplaceWith.SetBounds(8, 36, 200, 22);
+            ReplaceWith.Visible = WithReplace;
+            MatchCase.Name = "ckbMatchCase";
+            MatchCase.Text = "Match case";
+            MatchCase.SetBounds(8, 64, 200, 22);
+            Next.Name = "btnFindNext";
+            Next.Text = "Find Next";
+            Next.SetBounds(216, 8, 90, 23);
+            Replace.Name = "btnReplace";
+            Replace.Text = "Replace";
+            Replace.SetBounds(216, 36, 90, 23);
+            Replace.Visible = WithReplace;
+            ReplaceAll.Name = "btnReplaceAll";
+            ReplaceAll.Text = "Replace All";
+            ReplaceAll.SetBounds(216, 64, 90, 23);
+            ReplaceAll.Visible = WithReplace;
+            Next.Click += (s, e) =>
+            {
+                LastPattern = FindWhat.Text;
+                LastMatchCase = MatchCase.Checked;
+                FindNext();
+            };
+            Replace.Click += (s, e) =>
+            {
+                LastPattern = FindWhat.Text;
+                LastMatchCase = MatchCase.Checked;
+                if (this.SelectionLength > 0 && string.Compare(this.SelectedText, LastPattern, !LastMatchCase) == 0)
+                {
+                    ReplaceRange(this.SelectionStart, this.SelectionLength, ReplaceWith.Text);
+                }
+                FindNext();
+            };
+            ReplaceAll.Click += (s, e) =>
+            {
+                LastPattern = FindWhat.Text;
+                LastMatchCase = MatchCase.Checked;
+                this.Select(0, 0);
+                while (FindNext())
+                {
+                    ReplaceRange(this.SelectionStart, this.SelectionLength, ReplaceWith.Text);
+                }
+            };
+            Dialog.Text = WithReplace ? "Replace" : "Find";
+            Dialog.ClientSize = new Size(314, 94);
+            Dialog.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            Dialog.StartPosition = FormStartPosition.CenterParent;
+            Dialog.AcceptButton = Next;
+            Dialog.Controls.AddRange(new Control[] { FindWhat, ReplaceWith, MatchCase, Next, Replace, ReplaceAll });
+            Dialog.Show(this.FindForm());
+        }
+
         public void RemoveCurrentWord()
         {
             Word Current = this.Caret.CurrentWord;
@@ -177,11 +271,26 @@ namespace Fireball.Windows.Forms
         }
 
         /// <summary>
+        /// The row that holds a character index.
+        /// </summary>
+        internal int GetRow(int Index)
+        {
+            string Current = this.Text;
+            int Row = 0;
+            for (int i = 0; i < Math.Min(Index, Current.Length); i++)
+            {
+                if (Current[i] == '\n') Row++;
+            }
+            return Row;
+        }
+
+        /// <summary>
         /// Puts new text in place of a span, as an edit that marks the document modified.
         /// </summary>
         internal void ReplaceRange(int Start, int Length, string NewText)
         {
             string Current = this.Text;
+            Length = Math.Min(Length, Current.Length - Start);
             this.Text = Current.Substring(0, Start) + NewText + Current.Substring(Start + Length);
             this.Select(Start + NewText.Length, 0);
             this.Modified = true;

@@ -93,8 +93,8 @@ namespace Fireball.Syntax
         /// </summary>
         private void ChangeRows(Func<string, string> Change)
         {
-            int FirstRow = Control.GetLineFromCharIndex(Control.SelectionStart);
-            int LastRow = Control.GetLineFromCharIndex(Control.SelectionStart + Math.Max(0, Control.SelectionLength - 1));
+            int FirstRow = Control.GetRow(Control.SelectionStart);
+            int LastRow = Control.GetRow(Math.Min(Control.TextLength, Control.SelectionStart + Control.SelectionLength) - (Control.SelectionLength > 0 ? 1 : 0));
             string[] Lines = Control.Lines;
             int Start = Control.GetIndex(0, FirstRow);
             int End = Control.GetIndex(Lines[LastRow].Length, LastRow);
@@ -120,7 +120,7 @@ namespace Fireball.Syntax
 
         public int CurrentRow
         {
-            get { return Control.GetLineFromCharIndex(Index); }
+            get { return Control.GetRow(Index); }
         }
 
         /// <summary>

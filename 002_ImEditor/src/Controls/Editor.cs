@@ -513,7 +513,7 @@ namespace ImEditor.Controls
             if (string.Compare(Keyword, this.LastFindWhat, StringComparison.OrdinalIgnoreCase) != 0)
             {
                 this.LastFindWhat = Keyword;
-                this.Caret.Position.Y = 0;
+                this.Caret.Position = new TextPoint(0, 0);
             }
 
             this.FindNext(Keyword, false, false, false);

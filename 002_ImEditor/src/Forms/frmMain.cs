@@ -1,5 +1,10 @@
-using System.Windows.Forms;
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
 
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -254,5 +259,841 @@ namespace ImEditor.Forms
             // disposal would tear down the form while its components are still live.
             base.Dispose(disposing);
         }
+    
+
+        #region Class - Construction
+        public frmMain(string[] args)
+        {
+            this.InitializeComponent();
+            this.Parameters = new List<string>(args ?? new string[0]);
+            this.Config = new AppConfig();
+            this.Factory = new WindowFactory(this);
+            this.ClosedFiles = new List<string>();
+            this.CommandType = CommandType.QuickFind;
+
+            // The status bar's tip shows the tooltip (else the text) of the item under the mouse.
+            foreach (ToolStrip Strip in new ToolStrip[] { this.msMainMenu, this.tsTools, this.ssStatus, this.cmsTabMenu })
+            {
+                this.ShowTips(Strip.Items);
+            }
+        }
+        #endregion
+
+        #region Class - Public Property
+        /// <summary>
+        /// The dock panel that shows every document and panel.
+        /// </summary>
+        public DockPanel MainPanel
+        {
+            get { return this.dkpClient; }
+        }
+
+        /// <summary>
+        /// The open documents. The dock panel holds them instead of an MDI client.
+        /// </summary>
+        public new Form[] MdiChildren
+        {
+            get { return this.dkpClient.Documents.OfType<Form>().ToArray(); }
+        }
+        #endregion
+
+        #region Class - Private Field
+        private List<string> ClosedFiles;
+        private CommandType CommandType;
+        #endregion
+
+        #region Class - Public Method
+        /// <summary>
+        /// Opens an address, or a page made from the text, in a browser document.
+        /// </summary>
+        public bool OpenURL(string URLInfo, string TextInfo, bool CheckReopened)
+        {
+            return this.Factory.NewBrowser(URLInfo, TextInfo, CheckReopened);
+        }
+        #endregion
+
+        #region Class - Private Property
+        /// <summary>
+        /// The document shown in the document pane. Under Mono the panel's ActiveDocument follows
+        /// one focus change behind, so the pane is asked.
+        /// </summary>
+        private Window ActiveWindow
+        {
+            get { return this.dkpClient.ActiveDocumentPane == null ? null : this.dkpClient.ActiveDocumentPane.ActiveContent as Window; }
+        }
+
+        private Editor ActiveEditor
+        {
+            get { return this.ActiveWindow as Editor; }
+        }
+
+        /// <summary>
+        /// The text box of the active document: an editor's control or a rich text editor's box.
+        /// </summary>
+        private TextBoxBase ActiveTextBox
+        {
+            get
+            {
+                if (this.ActiveEditor != null)
+                {
+                    return this.ActiveEditor.CodeEditor;
+                }
+                RTFEditor Rich = this.ActiveWindow as RTFEditor;
+                return Rich == null ? null : Rich.TextEditor;
+            }
+        }
+
+        /// <summary>
+        /// The active document's file, or an empty string when it has none on disk.
+        /// </summary>
+        private string ActiveFilename
+        {
+            get
+            {
+                string Filename = this.ActiveWindow == null ? string.Empty : this.ActiveWindow.Filename;
+                return File.Exists(Filename) ? Filename : string.Empty;
+            }
+        }
+        #endregion
+
+        #region Class - Private Method
+        private void LoadResource()
+        {
+            this.Icon = ResourceHelper.LoadIcon("App");
+            this.Text = Application.ProductName;
+            foreach (ToolStrip Strip in new ToolStrip[] { this.msMainMenu, this.tsTools, this.ssStatus, this.cmsTabMenu })
+            {
+                this.LoadItemResource(Strip.Items);
+            }
+            this.tsslTip.Text = string.Empty;
+            this.tsslDate.Text = DateTime.Today.ToShortDateString();
+        }
+
+        /// <summary>
+        /// Each item's text is the string named F and its name without the type prefix; a tool
+        /// button also shows the image of that name, with its text as tooltip.
+        /// </summary>
+        private void LoadItemResource(ToolStripItemCollection Items)
+        {
+            foreach (ToolStripItem Item in Items)
+            {
+                if (Item is ToolStripSeparator || Item is ToolStripStatusLabel || Item is ToolStripComboBox || Item is ToolStripProgressBar)
+                {
+                    continue;
+                }
+                string Key = Item.Name.Substring(Item.Name.StartsWith("tsddb") ? 5 : Item.Name.StartsWith("tsdb") ? 4 : 3);
+                Item.Text = ResourceHelper.GetString("F" + Key);
+                if (Item is ToolStripButton || Item is ToolStripDropDownButton)
+                {
+                    Item.Image = ResourceHelper.LoadBitmap(Key);
+                    Item.ToolTipText = Item.Text;
+                }
+                if (Item is ToolStripDropDownItem)
+                {
+                    this.LoadItemResource(((ToolStripDropDownItem)Item).DropDownItems);
+                }
+            }
+        }
+
+        private void ShowTips(ToolStripItemCollection Items)
+        {
+            foreach (ToolStripItem Item in Items)
+            {
+                ToolStripItem Current = Item;
+                Current.MouseEnter += (sender, e) => this.tsslTip.Text = string.IsNullOrEmpty(Current.ToolTipText) ? Current.Text : Current.ToolTipText;
+                if (Current is ToolStripDropDownItem)
+                {
+                    this.ShowTips(((ToolStripDropDownItem)Current).DropDownItems);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Enables each item only where its target exists.
+        /// </summary>
+        private void UpdateCommandState()
+        {
+            bool HasWindow = this.ActiveWindow != null;
+            bool HasFile = this.ActiveFilename.Length > 0;
+            TextBoxBase TextBox = this.ActiveTextBox;
+            Editor CurrentEditor = this.ActiveEditor;
+
+            foreach (ToolStripItem Item in new ToolStripItem[] { this.tsmFileSave, this.tsbSave, this.tsmSave, this.tsmFileSaveAs, this.tsmSaveAs,
+                this.tsmFileClose, this.tsbClose, this.tsmClose, this.tsmFileCloseAllButThis, this.tsmCloseAllButThis,
+                this.tsmFilePrint, this.tsbPrint, this.tsmFilePrintPreview, this.tsbPreview, this.tsmFilePrintSetting,
+                this.tsmViewFont, this.tsmViewIncreaseFontSize, this.tsmViewDecreaseFontSize })
+            {
+                Item.Enabled = HasWindow;
+            }
+            foreach (ToolStripItem Item in new ToolStripItem[] { this.tsmFileActionLocate, this.tsmLocate, this.tsmDefaultOpen, this.tsbDefaultOpen,
+                this.tsmCopyFilename, this.tsmFileActionRename, this.tsmRename, this.tsmFileActionDelete, this.tsmDeleteFile,
+                this.tsmFileActionCopyTo, this.tsmCopyTo, this.tsmFileActionMoveTo, this.tsmMoveTo, this.tsmFileActionToggleReadOnly,
+                this.tsmToggleReadOnly, this.tsmFileActionSendMailAsAttachment, this.tsbShowInBrowser, this.tsmEditCustomCopyFilename,
+                this.tsmEditCustomCopyFilePath, this.tsmEditCustomCopyFile })
+            {
+                Item.Enabled = HasFile;
+            }
+            this.tsmFileActionInsertAsText.Enabled = CurrentEditor != null && !CurrentEditor.CodeEditor.ReadOnly;
+            this.tsmFileActionSendMail.Enabled = TextBox != null;
+            this.tsbShowTextInBrowser.Enabled = TextBox != null;
+            this.tsmEditUndo.Enabled = TextBox != null && TextBox.CanUndo;
+            this.tsmEditRedo.Enabled = TextBox is RichTextBox && ((RichTextBox)TextBox).CanRedo;
+            this.tsmEditCut.Enabled = TextBox != null && TextBox.SelectionLength > 0 && !TextBox.ReadOnly;
+            this.tsmEditCopy.Enabled = TextBox != null && TextBox.SelectionLength > 0;
+            this.tsmEditPaste.Enabled = TextBox != null && !TextBox.ReadOnly;
+            this.tsmEditDelete.Enabled = CurrentEditor != null ? CurrentEditor.CodeEditor.CanDelete : TextBox != null && TextBox.SelectionLength > 0;
+            this.tsmEditClearAll.Enabled = CurrentEditor != null ? CurrentEditor.CodeEditor.CanClear : TextBox != null;
+            this.tsmEditSelectAll.Enabled = CurrentEditor != null ? CurrentEditor.CodeEditor.CanSelectAll : TextBox != null;
+            foreach (ToolStripItem Item in new ToolStripItem[] { this.tsmSearchFind, this.tsmSearchFindNext, this.tsmSearchFindPrevious, this.tsmSearchReplace, this.tsddbEncoding })
+            {
+                Item.Enabled = CurrentEditor != null;
+            }
+            bool ReadOnly = HasFile && (File.GetAttributes(this.ActiveFilename) & FileAttributes.ReadOnly) != 0;
+            this.tsmFileActionToggleReadOnly.Checked = ReadOnly;
+            this.tsmToggleReadOnly.Checked = ReadOnly;
+        }
+
+        /// <summary>
+        /// Shows the active document's modified state, caret place and encoding.
+        /// </summary>
+        private void UpdateStatus()
+        {
+            TextBoxBase TextBox = this.ActiveTextBox;
+            this.tsslModified.Text = TextBox != null && TextBox.Modified ? ResourceHelper.GetString("SModified") : string.Empty;
+            if (this.ActiveEditor != null)
+            {
+                Fireball.Syntax.TextPoint Position = this.ActiveEditor.CodeEditor.Caret.Position;
+                this.tsslPosition.Text = string.Format(ResourceHelper.GetString("SPosition"), Position.Y + 1, Position.X + 1);
+                this.tsddbEncoding.Text = this.ActiveEditor.CodeEditor.Encoding.EncodingName;
+            }
+            else
+            {
+                this.tsslPosition.Text = string.Empty;
+                this.tsddbEncoding.Text = string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Lists a closed file first in Closed Files, once.
+        /// </summary>
+        private void AddClosedFile(string Filename)
+        {
+            this.ClosedFiles.RemoveAll(Item => string.Equals(Item, Filename, StringComparison.OrdinalIgnoreCase));
+            this.ClosedFiles.Insert(0, Filename);
+            while (this.tsmFileClosedFiles.DropDownItems[0] != this.tsmFileClosedFilesBlank0)
+            {
+                this.tsmFileClosedFiles.DropDownItems.RemoveAt(0);
+            }
+            for (int i = this.ClosedFiles.Count - 1; i >= 0; i--)
+            {
+                string ClosedFile = this.ClosedFiles[i];
+                ToolStripMenuItem Item = new ToolStripMenuItem(ClosedFile);
+                Item.Click += (sender, e) => this.Factory.NewWindow(ClosedFile);
+                this.tsmFileClosedFiles.DropDownItems.Insert(0, Item);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a text; an empty string when cancelled.
+        /// </summary>
+        private string AskText(string Question, string DefaultText)
+        {
+            using (Form Dialog = new Form())
+            using (Label Prompt = new Label())
+            using (TextBox Answer = new TextBox())
+            using (Button OK = new Button())
+            using (Button Cancel = new Button())
+            {
+                Prompt.Text = Question;
+                Prompt.SetBounds(8, 8, 380, 18);
+                Answer.Text = DefaultText;
+                Answer.SetBounds(8, 30, 380, 22);
+                OK.Text = ResourceHelper.GetString("FOK");
+                OK.DialogResult = DialogResult.OK;
+                OK.SetBounds(232, 62, 75, 25);
+                Cancel.Text = ResourceHelper.GetString("FCancel");
+                Cancel.DialogResult = DialogResult.Cancel;
+                Cancel.SetBounds(313, 62, 75, 25);
+                Dialog.Text = Application.ProductName;
+                Dialog.ClientSize = new System.Drawing.Size(396, 95);
+                Dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                Dialog.StartPosition = FormStartPosition.CenterParent;
+                Dialog.AcceptButton = OK;
+                Dialog.CancelButton = Cancel;
+                Dialog.Controls.AddRange(new Control[] { Prompt, Answer, OK, Cancel });
+                return Dialog.ShowDialog(this) == DialogResult.OK ? Answer.Text.Trim() : string.Empty;
+            }
+        }
+
+        private string AskFolder()
+        {
+            using (FolderBrowserDialog Dialog = new FolderBrowserDialog())
+            {
+                Dialog.SelectedPath = Path.GetDirectoryName(this.ActiveFilename);
+                return Dialog.ShowDialog(this) == DialogResult.OK ? Dialog.SelectedPath : string.Empty;
+            }
+        }
+
+        private string AskOpenFilename(string Filename)
+        {
+            using (OpenFileDialog Dialog = new OpenFileDialog())
+            {
+                Dialog.FileName = Filename;
+                return Dialog.ShowDialog(this) == DialogResult.OK ? Dialog.FileName : string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Renames the active document's file in its folder, and the title follows.
+        /// </summary>
+        private bool RenameFile(string NewFilename)
+        {
+            return NewFilename.Length > 0 && this.Factory.Rename(this.ActiveWindow, NewFilename);
+        }
+
+        /// <summary>
+        /// Copies the active document's file into a folder; a move deletes it and reopens the
+        /// document at its new place.
+        /// </summary>
+        private bool CopyFileTo(string Folder, bool Move)
+        {
+            string Source = this.ActiveFilename;
+            if (Source.Length == 0 || !Directory.Exists(Folder))
+            {
+                return false;
+            }
+            string Target = Path.Combine(Folder, Path.GetFileName(Source));
+            if (File.Exists(Target))
+            {
+                Common.Functions.ShowMessageInfo(string.Format(ResourceHelper.GetString("SFileExists"), Target));
+                return false;
+            }
+            if (!Move)
+            {
+                File.Copy(Source, Target);
+                return true;
+            }
+            if (!this.Factory.Close(this.ActiveWindow))
+            {
+                return false;
+            }
+            File.Move(Source, Target);
+            return this.Factory.NewWindow(Target);
+        }
+
+        private void DeleteFile()
+        {
+            string Filename = this.ActiveFilename;
+            Window Document = this.ActiveWindow;
+            Document.Close();
+            File.SetAttributes(Filename, FileAttributes.Normal);
+            File.Delete(Filename);
+        }
+
+        private void ToggleReadOnly()
+        {
+            string Filename = this.ActiveFilename;
+            FileAttributes Attributes = File.GetAttributes(Filename) ^ FileAttributes.ReadOnly;
+            File.SetAttributes(Filename, Attributes);
+            TextBoxBase TextBox = this.ActiveTextBox;
+            if (TextBox != null)
+            {
+                TextBox.ReadOnly = (Attributes & FileAttributes.ReadOnly) != 0;
+            }
+            this.UpdateCommandState();
+        }
+
+        private void ActivateDocument(int Step)
+        {
+            Form[] Documents = this.MdiChildren;
+            if (Documents.Length == 0)
+            {
+                return;
+            }
+            int Index = Array.IndexOf(Documents, this.ActiveWindow);
+            ((DockContent)Documents[(Index + Step + Documents.Length) % Documents.Length]).Activate();
+        }
+
+        /// <summary>
+        /// Runs the command box's text by the chosen command type, and keeps it in the box's list.
+        /// </summary>
+        private void RunCommand()
+        {
+            string Text = this.tscbCommand.Text.Trim();
+            if (Text.Length == 0)
+            {
+                return;
+            }
+            if (!this.tscbCommand.Items.Contains(Text))
+            {
+                this.tscbCommand.Items.Insert(0, Text);
+            }
+            switch (this.CommandType)
+            {
+                case CommandType.QuickFind:
+                    if (this.ActiveEditor != null)
+                    {
+                        this.ActiveEditor.CodeEditor.FindNext(Text);
+                    }
+                    break;
+                case CommandType.RunCommand:
+                    Forms.AddOn.Command.ShowSingleInstance(this.dkpClient).Run(Text);
+                    break;
+                case CommandType.SearchOnline:
+                    this.OpenURL(string.Format(this.Config.GetValue("SearchURL", "https://www.bing.com/search?q={0}"), Uri.EscapeDataString(Text)), string.Empty, true);
+                    break;
+                case CommandType.ShowDictionary:
+                    this.OpenURL(string.Format(this.Config.GetValue("DictionaryURL", "https://www.bing.com/dict/search?q={0}"), Uri.EscapeDataString(Text)), string.Empty, true);
+                    break;
+                case CommandType.OpenURL:
+                    this.OpenURL(Text, string.Empty, true);
+                    break;
+            }
+        }
+        #endregion
+
+        #region Class - Event Method
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            this.LoadResource();
+            this.tsmQuickFind_Click(this.tsmQuickFind, e);
+            foreach (string Filename in this.Parameters)
+            {
+                this.Factory.NewWindow(Filename);
+            }
+            if (this.MdiChildren.Length == 0)
+            {
+                this.Factory.NewEditor();
+            }
+            this.UpdateCommandState();
+        }
+
+        private void frmMain_Activated(object sender, EventArgs e)
+        {
+            if (this.ActiveEditor != null)
+            {
+                this.ActiveEditor.CodeEditor.ValidateFile();
+            }
+        }
+
+        /// <summary>
+        /// Closing the window closes every document; a Cancel in a save prompt keeps it open.
+        /// </summary>
+        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = !this.Factory.CloseAll();
+        }
+
+        private void msMainMenu_MenuActivate(object sender, EventArgs e)
+        {
+            this.UpdateCommandState();
+        }
+
+        private void cmsTabMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            this.UpdateCommandState();
+        }
+
+        private void dkpClient_ActiveContentChanged(object sender, EventArgs e)
+        {
+            this.UpdateCommandState();
+            this.UpdateStatus();
+        }
+
+        private void dkpClient_ContentAdded(object sender, DockContentEventArgs e)
+        {
+            if (e.Content is Window)
+            {
+                ((Window)e.Content).TabPageContextMenuStrip = this.cmsTabMenu;
+            }
+            if (e.Content is Editor)
+            {
+                ImEditor.Controls.Editor Control = ((Editor)e.Content).CodeEditor;
+                Control.SelectionChanged += (s, args) => this.UpdateStatus();
+                Control.ModifiedChanged += (s, args) => this.UpdateStatus();
+                Control.Enter += (s, args) => this.UpdateStatus();
+            }
+        }
+
+        private void dkpClient_ContentRemoved(object sender, DockContentEventArgs e)
+        {
+            Window Document = e.Content as Window;
+            if (Document != null && File.Exists(Document.Filename))
+            {
+                this.AddClosedFile(Document.Filename);
+            }
+        }
+        #endregion
+
+        #region Class - Menu Event Method
+        private void tsmFileNew_Click(object sender, EventArgs e)
+        {
+            this.Factory.NewEditor();
+        }
+
+        private void tsmFileNewRTFEditor_Click(object sender, EventArgs e)
+        {
+            this.Factory.NewRTFEditor();
+        }
+
+        private void tsmFileNewBrowser_Click(object sender, EventArgs e)
+        {
+            this.tsmQuickFind_Click(this.tsmOpenURL, e);
+            this.tscbCommand.Focus();
+        }
+
+        private void tsmFileOpenFile_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog Dialog = new OpenFileDialog())
+            {
+                Dialog.Multiselect = true;
+                if (Dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    foreach (string Filename in Dialog.FileNames)
+                    {
+                        this.Factory.NewWindow(Filename);
+                    }
+                }
+            }
+        }
+
+        private void tsmFileSave_Click(object sender, EventArgs e)
+        {
+            this.Factory.Save(this.ActiveWindow);
+        }
+
+        private void tsmFileSaveAs_Click(object sender, EventArgs e)
+        {
+            this.Factory.SaveAs(this.ActiveWindow);
+        }
+
+        private void tsmFileSaveAll_Click(object sender, EventArgs e)
+        {
+            this.Factory.SaveAll();
+        }
+
+        private void tsmFileClose_Click(object sender, EventArgs e)
+        {
+            this.Factory.Close(this.ActiveWindow);
+        }
+
+        private void tsmFileCloseAll_Click(object sender, EventArgs e)
+        {
+            this.Factory.CloseAll();
+        }
+
+        private void tsmFileCloseAllButThis_Click(object sender, EventArgs e)
+        {
+            this.Factory.CloseAllButThis(this.ActiveWindow);
+        }
+
+        private void tsmFilePrint_Click(object sender, EventArgs e)
+        {
+            this.Factory.Print(this.ActiveWindow);
+        }
+
+        private void tsmFilePrintPreview_Click(object sender, EventArgs e)
+        {
+            this.Factory.PrintPreview(this.ActiveWindow);
+        }
+
+        private void tsmFilePrintSetting_Click(object sender, EventArgs e)
+        {
+            this.Factory.PrintSetting(this.ActiveWindow);
+        }
+
+        private void tsmFileCompareFiles_Click(object sender, EventArgs e)
+        {
+            string LeftFilename = this.AskOpenFilename(this.ActiveFilename);
+            string RightFilename = LeftFilename.Length > 0 ? this.AskOpenFilename(string.Empty) : string.Empty;
+            if (RightFilename.Length > 0)
+            {
+                this.Factory.NewDifference(LeftFilename, RightFilename);
+            }
+        }
+
+        private void tsmFileCaptureScreen_Click(object sender, EventArgs e)
+        {
+            this.Factory.NewPhoto();
+        }
+
+        private void tsmFileActionLocate_Click(object sender, EventArgs e)
+        {
+            Process.Start("Explorer.exe", "/Select,\"" + this.ActiveFilename + "\"");
+        }
+
+        private void tsmDefaultOpen_Click(object sender, EventArgs e)
+        {
+            Process.Start(this.ActiveFilename);
+        }
+
+        private void tsmCopyFilename_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetText(this.ActiveFilename);
+        }
+
+        private void tsmFileActionRename_Click(object sender, EventArgs e)
+        {
+            this.RenameFile(this.AskText(ResourceHelper.GetString("SNewFilename"), Path.GetFileName(this.ActiveFilename)));
+        }
+
+        private void tsmFileActionInsertAsText_Click(object sender, EventArgs e)
+        {
+            string Filename = this.AskOpenFilename(string.Empty);
+            if (Filename.Length > 0)
+            {
+                this.ActiveEditor.CodeEditor.InsertFile(Filename);
+            }
+        }
+
+        private void tsmFileActionDelete_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(string.Format(ResourceHelper.GetString("SDeleteFileQuestion"), this.ActiveFilename), Application.ProductName,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                this.DeleteFile();
+            }
+        }
+
+        private void tsmFileActionCopyTo_Click(object sender, EventArgs e)
+        {
+            this.CopyFileTo(this.AskFolder(), false);
+        }
+
+        private void tsmFileActionMoveTo_Click(object sender, EventArgs e)
+        {
+            this.CopyFileTo(this.AskFolder(), true);
+        }
+
+        private void tsmFileActionToggleReadOnly_Click(object sender, EventArgs e)
+        {
+            this.ToggleReadOnly();
+        }
+
+        private void tsmFileActionSendMail_Click(object sender, EventArgs e)
+        {
+            Process.Start(string.Format("mailto:?subject={0}&body={1}", Uri.EscapeDataString(this.ActiveWindow.TabText),
+                Uri.EscapeDataString(this.ActiveTextBox.Text)));
+        }
+
+        private void tsmFileActionSendMailAsAttachment_Click(object sender, EventArgs e)
+        {
+            Process.Start(string.Format("mailto:?subject={0}&attachment=\"{1}\"", Uri.EscapeDataString(Path.GetFileName(this.ActiveFilename)), this.ActiveFilename));
+        }
+
+        private void tsmFileClosedFilesOpenAll_Click(object sender, EventArgs e)
+        {
+            foreach (string Filename in this.ClosedFiles.ToArray())
+            {
+                this.Factory.NewWindow(Filename);
+            }
+        }
+
+        private void tsmFileExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void tsmEditUndo_Click(object sender, EventArgs e)
+        {
+            this.ActiveTextBox.Undo();
+        }
+
+        private void tsmEditRedo_Click(object sender, EventArgs e)
+        {
+            ((RichTextBox)this.ActiveTextBox).Redo();
+        }
+
+        private void tsmEditCut_Click(object sender, EventArgs e)
+        {
+            this.ActiveTextBox.Cut();
+        }
+
+        private void tsmEditCopy_Click(object sender, EventArgs e)
+        {
+            this.ActiveTextBox.Copy();
+        }
+
+        private void tsmEditPaste_Click(object sender, EventArgs e)
+        {
+            this.ActiveTextBox.Paste();
+        }
+
+        private void tsmEditDelete_Click(object sender, EventArgs e)
+        {
+            if (this.ActiveEditor != null)
+            {
+                this.ActiveEditor.CodeEditor.Selection.DeleteSelection();
+            }
+            else
+            {
+                this.ActiveTextBox.SelectedText = string.Empty;
+            }
+        }
+
+        private void tsmEditClearAll_Click(object sender, EventArgs e)
+        {
+            if (this.ActiveEditor != null)
+            {
+                this.ActiveEditor.CodeEditor.Clear();
+            }
+            else
+            {
+                this.ActiveTextBox.Clear();
+            }
+        }
+
+        private void tsmEditSelectAll_Click(object sender, EventArgs e)
+        {
+            this.ActiveTextBox.SelectAll();
+        }
+
+        private void tsmEditCustomCopyDateTime_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetText(DateTime.Now.ToString());
+        }
+
+        private void tsmEditCustomCopyFilename_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetText(this.ActiveFilename);
+        }
+
+        private void tsmEditCustomCopyFilePath_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetText(Path.GetDirectoryName(this.ActiveFilename));
+        }
+
+        private void tsmEditCustomCopyFile_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { this.ActiveFilename });
+        }
+
+        private void tsmSearchFind_Click(object sender, EventArgs e)
+        {
+            this.ActiveEditor.CodeEditor.ShowFind();
+        }
+
+        private void tsmSearchReplace_Click(object sender, EventArgs e)
+        {
+            this.ActiveEditor.CodeEditor.ShowReplace();
+        }
+
+        private void tsmSearchFindNext_Click(object sender, EventArgs e)
+        {
+            this.ActiveEditor.CodeEditor.FindNext();
+        }
+
+        private void tsmSearchFindPrevious_Click(object sender, EventArgs e)
+        {
+            this.ActiveEditor.CodeEditor.FindPrevious();
+        }
+
+        private void tsmViewToolbar_Click(object sender, EventArgs e)
+        {
+            this.tsTools.Visible = !this.tsTools.Visible;
+            this.tsmViewToolbar.Checked = this.tsTools.Visible;
+        }
+
+        private void tsmViewStatusBar_Click(object sender, EventArgs e)
+        {
+            this.ssStatus.Visible = !this.ssStatus.Visible;
+            this.tsmViewStatusBar.Checked = this.ssStatus.Visible;
+        }
+
+        private void tsmViewAlwaysOnTop_Click(object sender, EventArgs e)
+        {
+            this.TopMost = !this.TopMost;
+            this.tsmViewAlwaysOnTop.Checked = this.TopMost;
+        }
+
+        private void tsmViewFont_Click(object sender, EventArgs e)
+        {
+            this.ActiveWindow.SetViewFont();
+        }
+
+        private void tsmViewIncreaseFontSize_Click(object sender, EventArgs e)
+        {
+            this.ActiveWindow.IncreaseFontSize();
+        }
+
+        private void tsmViewDecreaseFontSize_Click(object sender, EventArgs e)
+        {
+            this.ActiveWindow.DecreaseFontSize();
+        }
+
+        private void tsmWindowPrevious_Click(object sender, EventArgs e)
+        {
+            this.ActivateDocument(-1);
+        }
+
+        private void tsmWindowNext_Click(object sender, EventArgs e)
+        {
+            this.ActivateDocument(1);
+        }
+
+        private void tsmWindowAutoHideAll_Click(object sender, EventArgs e)
+        {
+            foreach (IDockContent Content in this.dkpClient.Contents.ToArray())
+            {
+                DockContentHandler Handler = Content.DockHandler;
+                if (DockHelper.IsDockStateAutoHide(DockHelper.ToggleAutoHideState(Handler.DockState)))
+                {
+                    Handler.DockState = DockHelper.ToggleAutoHideState(Handler.DockState);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each encoding item sets the encoding that the active editor saves in.
+        /// </summary>
+        private void tsmDefault_Click(object sender, EventArgs e)
+        {
+            Dictionary<ToolStripItem, Encoding> Encodings = new Dictionary<ToolStripItem, Encoding> {
+                { this.tsmDefault, Encoding.Default }, { this.tsmASCII, Encoding.ASCII }, { this.tsmUnicode, Encoding.Unicode },
+                { this.tsmBigEndianUnicode, Encoding.BigEndianUnicode }, { this.tsmUTF7, Encoding.UTF7 }, { this.tsmUTF8, Encoding.UTF8 },
+                { this.tsmUTF16BE, new UnicodeEncoding(true, false) }, { this.tsmUTF32, Encoding.UTF32 } };
+            this.ActiveEditor.CodeEditor.Encoding = Encodings[(ToolStripItem)sender];
+            this.UpdateStatus();
+        }
+
+        private void tsbShowInBrowser_Click(object sender, EventArgs e)
+        {
+            this.OpenURL(this.ActiveFilename, string.Empty, true);
+        }
+
+        private void tsbShowTextInBrowser_Click(object sender, EventArgs e)
+        {
+            this.OpenURL(string.Empty, this.ActiveTextBox.Text, false);
+        }
+
+        /// <summary>
+        /// Each command type item chooses the type, checked, its image on the drop-down.
+        /// </summary>
+        private void tsmQuickFind_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem[] Types = { this.tsmQuickFind, this.tsmRunCommand, this.tsmSearchOnline, this.tsmShowDictionary, this.tsmOpenURL };
+            this.CommandType = (CommandType)Array.IndexOf(Types, sender);
+            foreach (ToolStripMenuItem Item in Types)
+            {
+                Item.Checked = Item == sender;
+            }
+            this.tsdbCommandType.Image = ((ToolStripItem)sender).Image;
+            this.tsdbCommandType.ToolTipText = ((ToolStripItem)sender).Text;
+        }
+
+        private void tsbGo_Click(object sender, EventArgs e)
+        {
+            this.RunCommand();
+        }
+
+        private void tscbCommand_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                this.RunCommand();
+                e.SuppressKeyPress = true;
+            }
+        }
+        #endregion
     }
 }

@@ -202,7 +202,7 @@ namespace ImEditor.Update
         private void CheckNewVersion()
         {
             ApplicationVersion = System.Windows.Forms.Application.ProductVersion;
-            lblTip.Text = ImEditor.Resource.ResourceHelper.GetString("SCheckNewVersion");
+            lblTip.Text = ImEditor.ResourceHelper.GetString("SCheckNewVersion");
             Updater.DownloadStringAsync(new Uri(CheckURL));
         }
 
@@ -213,13 +213,13 @@ namespace ImEditor.Update
 
         private void frmAutoUpdate_Load(object sender, EventArgs e)
         {
-            this.Text = ImEditor.Resource.ResourceHelper.GetString("FLiveUpdate");
-            this.Icon = ImEditor.Resource.ResourceHelper.LoadIcon("App");
-            lblTitle.Text = string.Format(ImEditor.Resource.ResourceHelper.GetString("SUpdateTitle"), Application.ProductName);
-            lblCurrentVersion.Text = string.Format(ImEditor.Resource.ResourceHelper.GetString("SCurrentVersion"), Application.ProductVersion);
-            lblUpdateVersion.Text = string.Format(ImEditor.Resource.ResourceHelper.GetString("SUpdateVersion"), "...");
-            llblUpdateURL.Text = ImEditor.Resource.ResourceHelper.GetString("FLiveUpdate");
-            btnClose.Text = ImEditor.Resource.ResourceHelper.GetString("FClose");
+            this.Text = ImEditor.ResourceHelper.GetString("FLiveUpdate");
+            this.Icon = ImEditor.ResourceHelper.LoadIcon("App");
+            lblTitle.Text = string.Format(ImEditor.ResourceHelper.GetString("SUpdateTitle"), Application.ProductName);
+            lblCurrentVersion.Text = string.Format(ImEditor.ResourceHelper.GetString("SCurrentVersion"), Application.ProductVersion);
+            lblUpdateVersion.Text = string.Format(ImEditor.ResourceHelper.GetString("SUpdateVersion"), "...");
+            llblUpdateURL.Text = ImEditor.ResourceHelper.GetString("FLiveUpdate");
+            btnClose.Text = ImEditor.ResourceHelper.GetString("FClose");
             CheckNewVersion();
         }
 
@@ -265,17 +265,17 @@ namespace ImEditor.Update
             IncrementalUpdateURL = nodeProduct.SelectSingleNode("LastRealese/IncrementalFilename").InnerText;
             UpdateURL = nodeProduct.SelectSingleNode("LastRealese/Filename").InnerText;
 
-            lblUpdateVersion.Text = string.Format(ImEditor.Resource.ResourceHelper.GetString("SUpdateVersion"), ReleaseVersion);
+            lblUpdateVersion.Text = string.Format(ImEditor.ResourceHelper.GetString("SUpdateVersion"), ReleaseVersion);
 
             llblUpdateURL.Links.Clear();
             llblUpdateURL.Links.Add(0, llblUpdateURL.Text.Length, UpdateURL);
 
             if (string.Compare(ApplicationVersion, ReleaseVersion) >= 0)
             {
-                lblTip.Text = ImEditor.Resource.ResourceHelper.GetString("SNoUpdateInfo");
+                lblTip.Text = ImEditor.ResourceHelper.GetString("SNoUpdateInfo");
                 return;
             }
-            lblTip.Text = string.Format(ImEditor.Resource.ResourceHelper.GetString("SNewVersionAvailable"), ReleaseVersion);
+            lblTip.Text = string.Format(ImEditor.ResourceHelper.GetString("SNewVersionAvailable"), ReleaseVersion);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ImEditor.Forms.AddOn {
         /// The first call docks the panel at the bottom. Later calls reshow the same panel in its
         /// current state.
         /// </summary>
-        public static void ShowSingleInstance(WeifenLuo.WinFormsUI.Docking.DockPanel OwnerPanel) {
+        public static Command ShowSingleInstance(WeifenLuo.WinFormsUI.Docking.DockPanel OwnerPanel) {
             if (Instance == null) {
                 Instance = new Command();
                 Instance.Show(OwnerPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockBottom);
@@ -22,6 +22,14 @@ namespace ImEditor.Forms.AddOn {
                 Instance.Show(OwnerPanel);
                 Instance.Focus();
             }
+            return Instance;
+        }
+
+        /// <summary>
+        /// Runs a line in the prompt as if it were typed there.
+        /// </summary>
+        public void Run(string Line) {
+            this.cpCommand.Run(Line);
         }
 
         /// <summary>

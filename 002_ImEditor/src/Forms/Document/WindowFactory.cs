@@ -27,7 +27,7 @@ namespace ImEditor.Forms.Document
             try
             {
                 Window doc = new Window();
-                doc.Title = string.Format(ImEditor.Resource.ResourceHelper.GetString("SDocumentTitle"), MaxPage);
+                doc.Title = string.Format(ImEditor.ResourceHelper.GetString("SDocumentTitle"), MaxPage);
                 doc.Show(MainWindow.MainPanel);
                 isOk = true;
             }
@@ -134,7 +134,7 @@ namespace ImEditor.Forms.Document
             try
             {
                 Editor doc = new Editor();
-                doc.Title = string.Format(ImEditor.Resource.ResourceHelper.GetString("SDocumentTitle"), MaxPage);
+                doc.Title = string.Format(ImEditor.ResourceHelper.GetString("SDocumentTitle"), MaxPage);
                 doc.ToolTipText = doc.TabText;
                 doc.Show(MainWindow.MainPanel);
                 isOk = true;
@@ -316,7 +316,7 @@ namespace ImEditor.Forms.Document
             try
             {
                 RTFEditor doc = new RTFEditor(MainWindow);
-                doc.Title = string.Format(ImEditor.Resource.ResourceHelper.GetString("SDocumentTitle"), MaxPage);
+                doc.Title = string.Format(ImEditor.ResourceHelper.GetString("SDocumentTitle"), MaxPage);
                 doc.ToolTipText = doc.TabText;
                 doc.Show(MainWindow.MainPanel);
                 isOk = true;
@@ -565,7 +565,7 @@ namespace ImEditor.Forms.Document
             {
                 return false;
             }
-            return ActiveEditor.SaveSeletedText();
+            return ActiveEditor.SaveSelectedText();
         }
 
         public bool SaveSelectedText(RTFEditor ActiveEditor)
@@ -574,7 +574,7 @@ namespace ImEditor.Forms.Document
             {
                 return false;
             }
-            return ActiveEditor.SaveSeletedText();
+            return ActiveEditor.SaveSelectedText();
         }
 
         public bool Rename(Window ActiveWindow, string NewFilename)

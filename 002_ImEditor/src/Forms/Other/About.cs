@@ -61,7 +61,7 @@ namespace ImEditor.Forms.Other {
             }
             else
             {
-                (this.Owner as ImEditor.frmMain).OpenURL(TargeLink, string.Empty, true);
+                (this.Owner as ImEditor.Forms.frmMain).OpenURL(TargeLink, string.Empty, true);
             }
         }
     }

@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ImEditor.Forms;
+using ImEditor.Forms.Document;
+
+namespace ImEditor.Tests
+{
+    /// <summary>
+    /// Starts a real main window, reaches its private items, and answers the modal dialogs that a
+    /// job opens, so that none stays open.
+    /// </summary>
+    static class AppHelper
+    {
+        private static readonly string Stubs = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/bin"));
+
+        public static frmMain NewMain()
+        {
+            Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("ComSpec", System.IO.Path.Combine(Stubs, "cmd"));
+            frmMain Main = new frmMain(new string[0]);
+            Main.Show();
+            Application.DoEvents();
+            return Main;
+        }
+
+        /// <summary>
+        /// Closes every document unmodified, then the window.
+        /// </summary>
+        public static void Close(frmMain Main)
+        {
+            foreach (Form Document in Main.MdiChildren)
+            {
+                if (Document is Editor)
+                {
+                    ((Editor)Document).CodeEditor.Document.Modified = false;
+                }
+            }
+            Main.Close();
+            Main.Dispose();
+        }
+
+        /// <summary>
+        /// The document shown in the document pane; under Mono the panel's ActiveDocument follows
+        /// one focus change behind.
+        /// </summary>
+        public static Form Active(frmMain Main)
+        {
+            return (Form)Main.MainPanel.ActiveDocumentPane.ActiveContent;
+        }
+
+        public static T Field<T>(object Owner, string Name)
+        {
+            return (T)Owner.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Owner);
+        }
+
+        public static void Click(object Owner, string Name)
+        {
+            Field<ToolStripItem>(Owner, Name).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Runs Body; each modal dialog that it opens is handed to Answer, which must close it.
+        /// </summary>
+        public static void Answer(Action Body, params Action<Form>[] Answers)
+        {
+            int Next = 0;
+            Form[] Before = Application.OpenForms.Cast<Form>().ToArray();
+            using (Timer Watch = new Timer())
+            {
+                Watch.Interval = 100;
+                Watch.Tick += (sender, e) =>
+                {
+                    Form Dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(Item => !Before.Contains(Item) && Item.Modal && Item.Visible);
+                    if (Dialog != null && Next < Answers.Length)
+                    {
+                        Answers[Next++](Dialog);
+                    }
+                };
+                Watch.Start();
+                Body();
+            }
+        }
+
+        /// <summary>
+        /// Answers a file dialog with a full file name.
+        /// </summary>
+        public static Action<Form> FileName(string Filename)
+        {
+            return Dialog =>
+            {
+                Label Prompt = Controls<Label>(Dialog).First(Item => Item.Text.StartsWith("File name"));
+                ComboBox Box = Controls<ComboBox>(Dialog).Where(Item => !(Item.GetType().Name == "DirComboBox"))
+                    .OrderBy(Item => Math.Abs(Item.Top - Prompt.Top)).First();
+                Box.Text = Filename;
+                Controls<Button>(Dialog).First(Item => Item.Text == "Save" || Item.Text == "Open").PerformClick();
+            };
+        }
+
+        /// <summary>
+        /// Answers a message box or a small dialog with the button of that text.
+        /// </summary>
+        public static Action<Form> Button(string Text)
+        {
+            return Dialog => Controls<Button>(Dialog).First(Item => Item.Text.Replace("&", string.Empty) == Text).PerformClick();
+        }
+
+        public static System.Collections.Generic.IEnumerable<T> Controls<T>(Control Parent) where T : Control
+        {
+            foreach (Control Child in Parent.Controls)
+            {
+                if (Child is T)
+                {
+                    yield return (T)Child;
+                }
+                foreach (T Inner in Controls<T>(Child))
+                {
+                    yield return Inner;
+                }
+            }
+        }
+    }
+}
