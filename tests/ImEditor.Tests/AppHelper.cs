@@ -50,6 +50,21 @@ namespace ImEditor.Tests
             return (Form)Main.MainPanel.ActiveDocumentPane.ActiveContent;
         }
 
+        /// <summary>
+        /// Opens a file as the program does, and lets the window follow.
+        /// </summary>
+        public static Window Open(frmMain Main, string Filename)
+        {
+            new WindowFactory(Main).NewWindow(Filename);
+            Application.DoEvents();
+            return (Window)Active(Main);
+        }
+
+        public static object Call(object Owner, string Name, params object[] Arguments)
+        {
+            return Owner.GetType().GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Owner, Arguments);
+        }
+
         public static T Field<T>(object Owner, string Name)
         {
             return (T)Owner.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Owner);

@@ -453,6 +453,12 @@ namespace ImEditor.Forms
             this.tsmToggleReadOnly.Checked = ReadOnly;
         }
 
+        private void UpdateState()
+        {
+            this.UpdateCommandState();
+            this.UpdateStatus();
+        }
+
         /// <summary>
         /// Shows the active document's modified state, caret place and encoding.
         /// </summary>
@@ -600,7 +606,7 @@ namespace ImEditor.Forms
             {
                 TextBox.ReadOnly = (Attributes & FileAttributes.ReadOnly) != 0;
             }
-            this.UpdateCommandState();
+            this.UpdateState();
         }
 
         private void ActivateDocument(int Step)
@@ -665,7 +671,7 @@ namespace ImEditor.Forms
             {
                 this.Factory.NewEditor();
             }
-            this.UpdateCommandState();
+            this.UpdateState();
         }
 
         private void frmMain_Activated(object sender, EventArgs e)
@@ -696,8 +702,7 @@ namespace ImEditor.Forms
 
         private void dkpClient_ActiveContentChanged(object sender, EventArgs e)
         {
-            this.UpdateCommandState();
-            this.UpdateStatus();
+            this.UpdateState();
         }
 
         private void dkpClient_ContentAdded(object sender, DockContentEventArgs e)
@@ -711,8 +716,10 @@ namespace ImEditor.Forms
                 ImEditor.Controls.Editor Control = ((Editor)e.Content).CodeEditor;
                 Control.SelectionChanged += (s, args) => this.UpdateStatus();
                 Control.ModifiedChanged += (s, args) => this.UpdateStatus();
-                Control.Enter += (s, args) => this.UpdateStatus();
+                Control.Enter += (s, args) => this.UpdateState();
             }
+            // The pane shows the new content only after this event, so the state follows it later.
+            this.BeginInvoke(new MethodInvoker(this.UpdateState));
         }
 
         private void dkpClient_ContentRemoved(object sender, DockContentEventArgs e)
@@ -721,6 +728,10 @@ namespace ImEditor.Forms
             if (Document != null && File.Exists(Document.Filename))
             {
                 this.AddClosedFile(Document.Filename);
+            }
+            if (!this.Disposing && !this.IsDisposed)
+            {
+                this.BeginInvoke(new MethodInvoker(this.UpdateState));
             }
         }
         #endregion

@@ -1,0 +1,97 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ImEditor.Forms;
+using ImEditor.Forms.AddOn;
+using ImEditor.SQLServer;
+using Xunit;
+
+namespace ImEditor.Tests.Program
+{
+    public class PanelTests
+    {
+        [Fact]
+        public void SQLServerListsTablesRunsSQLAndExportsScripts()
+        {
+            string Database = Path.Combine(TestHelper.NewFolder(), "test.db");
+            frmMain Main = AppHelper.NewMain();
+            try
+            {
+                Forms.AddOn.SQLServer Panel = Forms.AddOn.SQLServer.ShowSingleInstance(Main.MainPanel);
+                SQLTreeView Tree = TestHelper.Find<SQLTreeView>(Panel, "tvSQLServer");
+                TreeNode Server = Tree.AddServer("Mono.Data.Sqlite", "Data Source=" + Database);
+                DataSet Result;
+                string Error;
+                Assert.True(Panel.ExecuteSQL("CREATE TABLE book (id INTEGER NOT NULL, title TEXT); INSERT INTO book VALUES (1, 'One');", out Result, out Error));
+                Tree.ContextMenuStrip.Items["tsmRefresh"].PerformClick();
+                Assert.Equal("book", Server.Nodes[0].Text);
+                Assert.Equal(new[] { "id integer NOT NULL", "title text" }, Server.Nodes[0].Nodes.Cast<TreeNode>().Select(Node => Node.Text));
+
+                Assert.True(Panel.ExecuteSQL("SELECT title FROM book", out Result, out Error));
+                Assert.Equal("One", Result.Tables[0].Rows[0]["title"]);
+                Assert.False(Panel.ExecuteSQL("SELEC title FROM book", out Result, out Error));
+                Assert.Contains("syntax error", Error);
+
+                ScriptExportedEventArgs Exported = null;
+                Panel.ScriptExported += (sender, e) => Exported = e;
+                Tree.SelectedNode = Server.Nodes[0];
+                Tree.ContextMenuStrip.Items["tsmExportScript"].PerformClick();
+                Assert.Equal("book", Exported.ObjectName);
+                Assert.Equal("CREATE TABLE book (\n    id integer NOT NULL,\n    title text\n);\n", Exported.Script.Replace("\r\n", "\n"));
+
+                Tree.SelectedNode = Server;
+                Tree.ContextMenuStrip.Items["tsmRemoveServer"].PerformClick();
+                Assert.Empty(Tree.Nodes.Cast<TreeNode>().Where(Node => Node.Text.Contains(Database)));
+            }
+            finally
+            {
+                AppHelper.Close(Main);
+            }
+        }
+
+        [Fact]
+        public void CommandRunsALineAndShowsItsOutput()
+        {
+            frmMain Main = AppHelper.NewMain();
+            try
+            {
+                Forms.AddOn.Command Panel = Forms.AddOn.Command.ShowSingleInstance(Main.MainPanel);
+                string Folder = TestHelper.NewFolder();
+                Panel.Run("cd " + Folder);
+                Panel.Run("echo hello from the prompt");
+                TextBox View = TestHelper.Find<TextBox>(Panel, "cpCommand");
+                Assert.Contains("hello from the prompt" + System.Environment.NewLine + Folder + ">", View.Text);
+            }
+            finally
+            {
+                AppHelper.Close(Main);
+            }
+        }
+
+        [Fact]
+        public void ExplorerListsAFoldersFilesWithTheirPaths()
+        {
+            string Folder = TestHelper.NewFolder();
+            string Filename = TestHelper.NewFile(Folder, "a.txt", "a");
+            frmMain Main = AppHelper.NewMain();
+            try
+            {
+                Explorer Panel = Explorer.ShowSingleInstance(Main.MainPanel);
+                TreeView Tree = TestHelper.Find<TreeView>(Panel, "tvExplorer");
+                TreeNode Node = Tree.Nodes[0];
+                foreach (string Part in Folder.Split('/').Where(Item => Item.Length > 0))
+                {
+                    Node.Expand();
+                    Node = Node.Nodes.Cast<TreeNode>().First(Child => Child.Text == Part);
+                }
+                Node.Expand();
+                Assert.Equal(new[] { Filename }, Node.Nodes.Cast<TreeNode>().Select(Child => ((ShellDll.ShellItem)Child.Tag).Path));
+            }
+            finally
+            {
+                AppHelper.Close(Main);
+            }
+        }
+    }
+}
