@@ -15,6 +15,14 @@ namespace ImEditor.Tests
     {
         private static readonly string Stubs = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/bin"));
 
+        /// <summary>
+        /// Builds the syntax list once, as the program's start does.
+        /// </summary>
+        static AppHelper()
+        {
+            Activator.CreateInstance(typeof(frmMain).Assembly.GetType("ImEditor.Controls.SyntaxLoader"), true);
+        }
+
         public static frmMain NewMain()
         {
             Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
@@ -36,6 +44,15 @@ namespace ImEditor.Tests
                 {
                     ((Editor)Document).CodeEditor.Document.Modified = false;
                 }
+            }
+            // Panels and find dialogs are kept in static instances, which closing them clears.
+            foreach (Form Panel in Main.MainPanel.Contents.OfType<Form>().Where(Item => !(Item is Window)).ToArray())
+            {
+                Panel.Close();
+            }
+            foreach (Form Dialog in Application.OpenForms.Cast<Form>().Where(Item => Item != Main).ToArray())
+            {
+                Dialog.Close();
             }
             Main.Close();
             Main.Dispose();

@@ -273,6 +273,7 @@ namespace ImEditor.Forms
             // tsmFileOpenProject
             // 
             this.tsmFileOpenProject.Name = "tsmFileOpenProject";
+            this.tsmFileOpenProject.Click += new System.EventHandler(this.tsmFileOpenProject_Click);
             // 
             // tsFileBlank0
             // 
@@ -591,10 +592,12 @@ namespace ImEditor.Forms
             // tsmSearchFindInFiles
             // 
             this.tsmSearchFindInFiles.Name = "tsmSearchFindInFiles";
+            this.tsmSearchFindInFiles.Click += new System.EventHandler(this.tsmSearchFindInFiles_Click);
             // 
             // tsmSearchReplaceInFiles
             // 
             this.tsmSearchReplaceInFiles.Name = "tsmSearchReplaceInFiles";
+            this.tsmSearchReplaceInFiles.Click += new System.EventHandler(this.tsmSearchReplaceInFiles_Click);
             // 
             // tsmView
             // 
@@ -640,10 +643,12 @@ namespace ImEditor.Forms
             // tsmViewWindowsExplorer
             // 
             this.tsmViewWindowsExplorer.Name = "tsmViewWindowsExplorer";
+            this.tsmViewWindowsExplorer.Click += new System.EventHandler(this.tsmViewWindowsExplorer_Click);
             // 
             // tsmViewWindowsProject
             // 
             this.tsmViewWindowsProject.Name = "tsmViewWindowsProject";
+            this.tsmViewWindowsProject.Click += new System.EventHandler(this.tsmViewWindowsProject_Click);
             // 
             // tsmViewWindowsFavorite
             // 
@@ -652,14 +657,17 @@ namespace ImEditor.Forms
             // tsmViewWindowsSQLServer
             // 
             this.tsmViewWindowsSQLServer.Name = "tsmViewWindowsSQLServer";
+            this.tsmViewWindowsSQLServer.Click += new System.EventHandler(this.tsmViewWindowsSQLServer_Click);
             // 
             // tsmViewWindowsOutput
             // 
             this.tsmViewWindowsOutput.Name = "tsmViewWindowsOutput";
+            this.tsmViewWindowsOutput.Click += new System.EventHandler(this.tsmViewWindowsOutput_Click);
             // 
             // tsmViewWindowsCommand
             // 
             this.tsmViewWindowsCommand.Name = "tsmViewWindowsCommand";
+            this.tsmViewWindowsCommand.Click += new System.EventHandler(this.tsmViewWindowsCommand_Click);
             // 
             // tsmViewBlank1
             // 
@@ -854,6 +862,7 @@ namespace ImEditor.Forms
             // tsbOpenProject
             // 
             this.tsbOpenProject.Name = "tsbOpenProject";
+            this.tsbOpenProject.Click += new System.EventHandler(this.tsmFileOpenProject_Click);
             // 
             // tsbSave
             // 
@@ -925,6 +934,7 @@ namespace ImEditor.Forms
             // tsbExplorer
             // 
             this.tsbExplorer.Name = "tsbExplorer";
+            this.tsbExplorer.Click += new System.EventHandler(this.tsmViewWindowsExplorer_Click);
             // 
             // tsbFavorite
             // 
@@ -933,10 +943,12 @@ namespace ImEditor.Forms
             // tsbSQLServer
             // 
             this.tsbSQLServer.Name = "tsbSQLServer";
+            this.tsbSQLServer.Click += new System.EventHandler(this.tsmViewWindowsSQLServer_Click);
             // 
             // tsbCommandPrompt
             // 
             this.tsbCommandPrompt.Name = "tsbCommandPrompt";
+            this.tsbCommandPrompt.Click += new System.EventHandler(this.tsmViewWindowsCommand_Click);
             // 
             // tssBlank3
             // 

@@ -11,8 +11,11 @@ using WeifenLuo.WinFormsUI.Docking;
 using Fireball.CodeEditor;
 
 using ImEditor.Command;
+using ImEditor.Common;
 using ImEditor.CommandPrompt;
 using ImEditor.FavoriteView;
+using ImEditor.FindReplace;
+using ImEditor.Forms.AddOn;
 using ImEditor.Forms.Document;
 using ImEditor.Resource;
 using ImEditor.ProjectView;
@@ -300,6 +303,13 @@ namespace ImEditor.Forms
         #region Class - Private Field
         private List<string> ClosedFiles;
         private CommandType CommandType;
+        private Output OutputPanel;
+        private Explorer ExplorerPanel;
+        private Project ProjectPanel;
+        private Forms.AddOn.SQLServer SQLServerPanel;
+        private FindInFiles FindInFilesDialog;
+        private ReplaceInFiles ReplaceInFilesDialog;
+        private FindInTree FindInTreeDialog;
         #endregion
 
         #region Class - Public Method
@@ -1104,6 +1114,248 @@ namespace ImEditor.Forms
                 this.RunCommand();
                 e.SuppressKeyPress = true;
             }
+        }
+        #endregion
+
+        #region Class - Panel Method
+        /// <summary>
+        /// Shows the Output panel, listening to its OpenInEditor once per instance.
+        /// </summary>
+        private Output ShowOutput()
+        {
+            Output Panel = Output.ShowSingleInstance(this.dkpClient);
+            if (Panel != this.OutputPanel)
+            {
+                this.OutputPanel = Panel;
+                Panel.OpenInEditor += new InfoEventHandler(this.Output_OpenInEditor);
+            }
+            return Panel;
+        }
+
+        private Explorer ShowExplorer()
+        {
+            Explorer Panel = Explorer.ShowSingleInstance(this.dkpClient);
+            if (Panel != this.ExplorerPanel)
+            {
+                this.ExplorerPanel = Panel;
+                Panel.OpenInEditor += new InfoEventHandler(this.Explorer_OpenInEditor);
+                // Its Find and Replace buttons show these dialogs, so they are listened to already.
+                this.GetFindInFiles();
+                this.GetReplaceInFiles();
+            }
+            return Panel;
+        }
+
+        private Project ShowProject()
+        {
+            Project Panel = Project.ShowSingleInstance(this.dkpClient);
+            if (Panel != this.ProjectPanel)
+            {
+                this.ProjectPanel = Panel;
+                Panel.OpenInEditor += new InfoEventHandler(this.Explorer_OpenInEditor);
+                Panel.FindInTreeOpened += new InfoEventHandler(this.Project_FindInTreeOpened);
+            }
+            return Panel;
+        }
+
+        private Forms.AddOn.SQLServer ShowSQLServer()
+        {
+            Forms.AddOn.SQLServer Panel = Forms.AddOn.SQLServer.ShowSingleInstance(this.dkpClient);
+            if (Panel != this.SQLServerPanel)
+            {
+                this.SQLServerPanel = Panel;
+                Panel.ExecuteSQLClick += new EventHandler(this.SQLServer_ExecuteSQLClick);
+                Panel.ScriptExported += new ScriptExportedEventHandler(this.SQLServer_ScriptExported);
+            }
+            return Panel;
+        }
+
+        private FindInFiles GetFindInFiles()
+        {
+            FindInFiles Dialog = FindInFiles.CreateSingleInstance(this);
+            if (Dialog != this.FindInFilesDialog)
+            {
+                this.FindInFilesDialog = Dialog;
+                Dialog.FindStart += new InfoEventHandler(this.Find_Start);
+                Dialog.TextFound += new InfoEventHandler(this.Find_TextFound);
+                Dialog.FindFinished += new InfoEventHandler(this.Find_Finished);
+            }
+            return Dialog;
+        }
+
+        private ReplaceInFiles GetReplaceInFiles()
+        {
+            ReplaceInFiles Dialog = ReplaceInFiles.CreateSingleInstance(this);
+            if (Dialog != this.ReplaceInFilesDialog)
+            {
+                this.ReplaceInFilesDialog = Dialog;
+                Dialog.ReplaceStart += new InfoEventHandler(this.Find_Start);
+                Dialog.TextReplaced += new InfoEventHandler(this.Find_TextFound);
+                Dialog.ReplaceFinished += new InfoEventHandler(this.Find_Finished);
+            }
+            return Dialog;
+        }
+
+        /// <summary>
+        /// The active document's folder, where a search in files starts.
+        /// </summary>
+        private string ActiveFolder
+        {
+            get { return this.ActiveFilename.Length > 0 ? Path.GetDirectoryName(this.ActiveFilename) : string.Empty; }
+        }
+
+        private void Explorer_OpenInEditor(object sender, InfoEventArgs e)
+        {
+            string Target = (string)e.Info;
+            if (Directory.Exists(Target))
+            {
+                this.ShowProject().OpenProject(Target);
+            }
+            else
+            {
+                this.Factory.NewWindow(Target);
+            }
+        }
+
+        private void Output_OpenInEditor(object sender, InfoEventArgs e)
+        {
+            FindTextInfo Info = (FindTextInfo)e.Info;
+            this.Factory.NewEditor(Info.Filename, true, Info.Row, Info.Column, Info.Keyword);
+        }
+
+        private void Project_FindInTreeOpened(object sender, InfoEventArgs e)
+        {
+            FindInTree Dialog = (FindInTree)e.Info;
+            if (Dialog != this.FindInTreeDialog)
+            {
+                this.FindInTreeDialog = Dialog;
+                Dialog.FindStart += new InfoEventHandler(this.Find_Start);
+                Dialog.TextFound += new InfoEventHandler(this.Find_TextFound);
+                Dialog.FindFinished += new InfoEventHandler(this.Find_Finished);
+            }
+        }
+
+        /// <summary>
+        /// A find or replace in files starts: the find results are cleared and the progress runs.
+        /// </summary>
+        private void Find_Start(object sender, InfoEventArgs e)
+        {
+            string Category = ResourceHelper.GetString("SFindResults");
+            this.ShowOutput();
+            Output.AddText(string.Empty, Category);
+            Output.ClearText(Category);
+            Output.AddText((string)e.Info, Category);
+            this.tspbProcess.Style = ProgressBarStyle.Marquee;
+        }
+
+        /// <summary>
+        /// One line a match: file, row (from 1), column and the line's text, tab separated.
+        /// </summary>
+        private void Find_TextFound(object sender, InfoEventArgs e)
+        {
+            FindTextInfo Info = (FindTextInfo)e.Info;
+            Output.FindWhat = Info.Keyword;
+            Output.AddText(string.Format("{0}\t{1}\t{2}\t{3}", Info.Filename, Info.Row + 1, Info.Column, Info.Text), ResourceHelper.GetString("SFindResults"));
+        }
+
+        private void Find_Finished(object sender, InfoEventArgs e)
+        {
+            Output.AddText((string)e.Info, ResourceHelper.GetString("SFindResults"));
+            this.tspbProcess.Style = ProgressBarStyle.Blocks;
+        }
+
+        /// <summary>
+        /// Runs the active editor's selected text, or all its text, on the SQL panel's server and
+        /// writes each result table, or the error, in the Output's SQL category.
+        /// </summary>
+        private void SQLServer_ExecuteSQLClick(object sender, EventArgs e)
+        {
+            if (this.ActiveEditor == null)
+            {
+                return;
+            }
+            ImEditor.Controls.Editor Control = this.ActiveEditor.CodeEditor;
+            string SQL = Control.SelectionLength > 0 ? Control.SelectedText : Control.Text;
+            if (SQL.Trim().Length == 0)
+            {
+                return;
+            }
+
+            System.Data.DataSet Result;
+            string Error;
+            this.ShowOutput();
+            if (!this.SQLServerPanel.ExecuteSQL(SQL, out Result, out Error))
+            {
+                Output.AddText(Error, "SQL");
+                return;
+            }
+            foreach (System.Data.DataTable Table in Result.Tables)
+            {
+                StringBuilder Lines = new StringBuilder();
+                Lines.Append(string.Join("\t", Table.Columns.Cast<System.Data.DataColumn>().Select(Column => Column.ColumnName)));
+                foreach (System.Data.DataRow Row in Table.Rows)
+                {
+                    Lines.Append(Environment.NewLine).Append(string.Join("\t", Row.ItemArray.Select(Item => Convert.ToString(Item))));
+                }
+                Lines.Append(Environment.NewLine).Append(string.Format(ResourceHelper.GetString("SRowCount"), Table.Rows.Count));
+                Output.AddText(Lines.ToString(), "SQL");
+            }
+        }
+
+        private void SQLServer_ScriptExported(object sender, ScriptExportedEventArgs e)
+        {
+            this.Factory.NewEditor();
+            Editor Document = (Editor)this.MdiChildren.Last();
+            Document.CodeEditor.Document.Text = e.Script;
+            Document.CodeEditor.SetHighlighting("SQL");
+        }
+
+        private void tsmViewWindowsExplorer_Click(object sender, EventArgs e)
+        {
+            this.ShowExplorer();
+        }
+
+        private void tsmViewWindowsProject_Click(object sender, EventArgs e)
+        {
+            this.ShowProject();
+        }
+
+        private void tsmViewWindowsOutput_Click(object sender, EventArgs e)
+        {
+            this.ShowOutput();
+        }
+
+        private void tsmViewWindowsSQLServer_Click(object sender, EventArgs e)
+        {
+            this.ShowSQLServer();
+        }
+
+        private void tsmViewWindowsCommand_Click(object sender, EventArgs e)
+        {
+            Forms.AddOn.Command.ShowSingleInstance(this.dkpClient);
+        }
+
+        private void tsmFileOpenProject_Click(object sender, EventArgs e)
+        {
+            using (FolderBrowserDialog Dialog = new FolderBrowserDialog())
+            {
+                if (Dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.ShowProject().OpenProject(Dialog.SelectedPath);
+                }
+            }
+        }
+
+        private void tsmSearchFindInFiles_Click(object sender, EventArgs e)
+        {
+            this.GetFindInFiles();
+            FindInFiles.ShowSingleInstance(this, "*.*", this.ActiveFolder);
+        }
+
+        private void tsmSearchReplaceInFiles_Click(object sender, EventArgs e)
+        {
+            this.GetReplaceInFiles();
+            ReplaceInFiles.ShowSingleInstance(this, "*.*", this.ActiveFolder);
         }
         #endregion
     }

@@ -51,12 +51,49 @@ namespace ImEditor.Tests.Program
         }
 
         [Fact]
+        public void SQLServerPanelRunsTheEditorsSQLIntoTheOutputAndOpensScripts()
+        {
+            string Database = Path.Combine(TestHelper.NewFolder(), "test.db");
+            frmMain Main = AppHelper.NewMain();
+            try
+            {
+                ImEditor.Controls.Editor Control = ((Forms.Document.Editor)AppHelper.Active(Main)).CodeEditor;
+                AppHelper.Click(Main, "tsbSQLServer");
+                SQLTreeView Tree = TestHelper.Find<SQLTreeView>(Main.MainPanel.Contents.OfType<Forms.AddOn.SQLServer>().Single(), "tvSQLServer");
+                TreeNode Server = Tree.AddServer("Mono.Data.Sqlite", "Data Source=" + Database);
+                Control.Text = "CREATE TABLE t (a INTEGER, b TEXT); INSERT INTO t VALUES (1, 'x'); INSERT INTO t VALUES (2, 'y'); SELECT * FROM t;";
+                Tree.ContextMenuStrip.Items["tsmExecuteSQL"].PerformClick();
+                TextBox Results = TestHelper.Find<TextBox>(Main.MainPanel.Contents.OfType<Output>().Single(), "txtOutput");
+                Assert.Equal(new[] { "a\tb", "1\tx", "2\ty", string.Format(ResourceHelper.GetString("SRowCount"), 2) }, Results.Lines.Where(Line => Line.Length > 0));
+
+                Control.Text = "SELEC 1";
+                Tree.ContextMenuStrip.Items["tsmExecuteSQL"].PerformClick();
+                Assert.Contains("syntax error", Results.Text);
+
+                Tree.ContextMenuStrip.Items["tsmRefresh"].PerformClick();
+                Tree.SelectedNode = Server.Nodes[0];
+                Tree.ContextMenuStrip.Items["tsmExportScript"].PerformClick();
+                ImEditor.Controls.Editor Script = ((Forms.Document.Editor)Main.MdiChildren.Last()).CodeEditor;
+                Assert.StartsWith("CREATE TABLE t (", Script.Text);
+                Assert.Equal("SQL", Script.Document.Parser.Language.Name);
+
+                Tree.SelectedNode = Server;
+                Tree.ContextMenuStrip.Items["tsmRemoveServer"].PerformClick();
+            }
+            finally
+            {
+                AppHelper.Close(Main);
+            }
+        }
+
+        [Fact]
         public void CommandRunsALineAndShowsItsOutput()
         {
             frmMain Main = AppHelper.NewMain();
             try
             {
-                Forms.AddOn.Command Panel = Forms.AddOn.Command.ShowSingleInstance(Main.MainPanel);
+                AppHelper.Click(Main, "tsbCommandPrompt");
+                Forms.AddOn.Command Panel = Main.MainPanel.Contents.OfType<Forms.AddOn.Command>().Single();
                 string Folder = TestHelper.NewFolder();
                 Panel.Run("cd " + Folder);
                 Panel.Run("echo hello from the prompt");

@@ -234,8 +234,9 @@ namespace ImEditor.Forms.AddOn {
                 txtOutput.WordWrap = false;
             }
 
-            // get current line
-            int i = txtOutput.GetLineFromCharIndex(txtOutput.SelectionStart);
+            // get current line: the line breaks before the caret are counted, since Mono's
+            // GetLineFromCharIndex counts lines from 1.
+            int i = txtOutput.Text.Substring(0, txtOutput.SelectionStart).Split('\n').Length - 1;
             if (i < 0 || i >= txtOutput.Lines.Length)
                 return;
 
