@@ -50,9 +50,12 @@ namespace ImEditor.Tests
             {
                 Panel.Close();
             }
-            foreach (Form Dialog in Application.OpenForms.Cast<Form>().Where(Item => Item != Main).ToArray())
+            foreach (Form Dialog in new Form[] { ImEditor.FindReplace.FindInFiles.CreateSingleInstance(Main), ImEditor.FindReplace.ReplaceInFiles.CreateSingleInstance(Main), ImEditor.FindReplace.FindInTree.CreateSingleInstance(Main) })
             {
-                Dialog.Close();
+                if (Dialog.IsHandleCreated)
+                {
+                    Dialog.Close();
+                }
             }
             Main.Close();
             Main.Dispose();

@@ -42,7 +42,7 @@ namespace ImEditor.Tests.Program
 
                 Tree.SelectedNode = Server;
                 Tree.ContextMenuStrip.Items["tsmRemoveServer"].PerformClick();
-                Assert.Empty(Tree.Nodes.Cast<TreeNode>().Where(Node => Node.Text.Contains(Database)));
+                Assert.DoesNotContain(Tree.Nodes.Cast<TreeNode>(), Node => Node.Text.Contains(Database));
             }
             finally
             {
