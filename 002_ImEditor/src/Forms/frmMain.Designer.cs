@@ -653,6 +653,7 @@ namespace ImEditor.Forms
             // tsmViewWindowsFavorite
             // 
             this.tsmViewWindowsFavorite.Name = "tsmViewWindowsFavorite";
+            this.tsmViewWindowsFavorite.Click += new System.EventHandler(this.tsmViewWindowsFavorite_Click);
             // 
             // tsmViewWindowsSQLServer
             // 
@@ -696,6 +697,7 @@ namespace ImEditor.Forms
             // tsmFavorite
             // 
             this.tsmFavorite.Name = "tsmFavorite";
+            this.tsmFavorite.DropDownOpening += new System.EventHandler(this.tsmFavorite_DropDownOpening);
             // 
             // tsmAdvanced
             // 
@@ -707,10 +709,12 @@ namespace ImEditor.Forms
             // tsmAdvancedSetting
             // 
             this.tsmAdvancedSetting.Name = "tsmAdvancedSetting";
+            this.tsmAdvancedSetting.Click += new System.EventHandler(this.tsmAdvancedSetting_Click);
             // 
             // tsmAdvancedToolsSetting
             // 
             this.tsmAdvancedToolsSetting.Name = "tsmAdvancedToolsSetting";
+            this.tsmAdvancedToolsSetting.Click += new System.EventHandler(this.tsmAdvancedToolsSetting_Click);
             // 
             // tsmWindow
             // 
@@ -779,6 +783,7 @@ namespace ImEditor.Forms
             // tsmHelpHelp
             // 
             this.tsmHelpHelp.Name = "tsmHelpHelp";
+            this.tsmHelpHelp.Click += new System.EventHandler(this.tsmHelpVisitHomepage_Click);
             // 
             // tsmHelpBlank0
             // 
@@ -787,14 +792,17 @@ namespace ImEditor.Forms
             // tsmHelpVisitHomepage
             // 
             this.tsmHelpVisitHomepage.Name = "tsmHelpVisitHomepage";
+            this.tsmHelpVisitHomepage.Click += new System.EventHandler(this.tsmHelpVisitHomepage_Click);
             // 
             // tsmHelpContactAuthor
             // 
             this.tsmHelpContactAuthor.Name = "tsmHelpContactAuthor";
+            this.tsmHelpContactAuthor.Click += new System.EventHandler(this.tsmHelpContactAuthor_Click);
             // 
             // tsmHelpCheckUpdate
             // 
             this.tsmHelpCheckUpdate.Name = "tsmHelpCheckUpdate";
+            this.tsmHelpCheckUpdate.Click += new System.EventHandler(this.tsmHelpCheckUpdate_Click);
             // 
             // tsmHelpLanguages
             // 
@@ -806,10 +814,12 @@ namespace ImEditor.Forms
             // tsmHelpLanguagesEnglish
             // 
             this.tsmHelpLanguagesEnglish.Name = "tsmHelpLanguagesEnglish";
+            this.tsmHelpLanguagesEnglish.Click += new System.EventHandler(this.tsmHelpLanguagesEnglish_Click);
             // 
             // tsmHelpLanguagesChinese
             // 
             this.tsmHelpLanguagesChinese.Name = "tsmHelpLanguagesChinese";
+            this.tsmHelpLanguagesChinese.Click += new System.EventHandler(this.tsmHelpLanguagesEnglish_Click);
             // 
             // tsmHelpBlank1
             // 
@@ -818,6 +828,7 @@ namespace ImEditor.Forms
             // tsmHelpAbout
             // 
             this.tsmHelpAbout.Name = "tsmHelpAbout";
+            this.tsmHelpAbout.Click += new System.EventHandler(this.tsmHelpAbout_Click);
             // 
             // tsTools
             // 
@@ -939,6 +950,7 @@ namespace ImEditor.Forms
             // tsbFavorite
             // 
             this.tsbFavorite.Name = "tsbFavorite";
+            this.tsbFavorite.Click += new System.EventHandler(this.tsmViewWindowsFavorite_Click);
             // 
             // tsbSQLServer
             // 

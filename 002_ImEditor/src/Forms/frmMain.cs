@@ -17,10 +17,12 @@ using ImEditor.FavoriteView;
 using ImEditor.FindReplace;
 using ImEditor.Forms.AddOn;
 using ImEditor.Forms.Document;
+using ImEditor.Forms.Other;
 using ImEditor.Resource;
 using ImEditor.ProjectView;
 using ImEditor.SQLServer;
 using ImEditor.Setting;
+using ImEditor.Update;
 
 namespace ImEditor.Forms
 {
@@ -310,6 +312,7 @@ namespace ImEditor.Forms
         private FindInFiles FindInFilesDialog;
         private ReplaceInFiles ReplaceInFilesDialog;
         private FindInTree FindInTreeDialog;
+        private Favorite FavoritePanel;
         #endregion
 
         #region Class - Public Method
@@ -377,6 +380,8 @@ namespace ImEditor.Forms
             }
             this.tsslTip.Text = string.Empty;
             this.tsslDate.Text = DateTime.Today.ToShortDateString();
+            this.tsmHelpLanguagesEnglish.Checked = ResourceHelper.Language.Name == "en-US";
+            this.tsmHelpLanguagesChinese.Checked = !this.tsmHelpLanguagesEnglish.Checked;
         }
 
         /// <summary>
@@ -656,10 +661,10 @@ namespace ImEditor.Forms
                     Forms.AddOn.Command.ShowSingleInstance(this.dkpClient).Run(Text);
                     break;
                 case CommandType.SearchOnline:
-                    this.OpenURL(string.Format(this.Config.GetValue("SearchURL", "https://www.bing.com/search?q={0}"), Uri.EscapeDataString(Text)), string.Empty, true);
+                    this.OpenURL(string.Format(this.Config.GetValue("SearchURL", ToolsSetting.SearchURL), Uri.EscapeDataString(Text)), string.Empty, true);
                     break;
                 case CommandType.ShowDictionary:
-                    this.OpenURL(string.Format(this.Config.GetValue("DictionaryURL", "https://www.bing.com/dict/search?q={0}"), Uri.EscapeDataString(Text)), string.Empty, true);
+                    this.OpenURL(string.Format(this.Config.GetValue("DictionaryURL", ToolsSetting.DictionaryURL), Uri.EscapeDataString(Text)), string.Empty, true);
                     break;
                 case CommandType.OpenURL:
                     this.OpenURL(Text, string.Empty, true);
@@ -1356,6 +1361,115 @@ namespace ImEditor.Forms
         {
             this.GetReplaceInFiles();
             ReplaceInFiles.ShowSingleInstance(this, "*.*", this.ActiveFolder);
+        }
+        #endregion
+
+        #region Class - Favorite, Setting And Help Method
+        private Favorite ShowFavorite()
+        {
+            Favorite Panel = Favorite.ShowSingleInstance(this.dkpClient);
+            if (Panel != this.FavoritePanel)
+            {
+                this.FavoritePanel = Panel;
+                Panel.OpenInEditor += (sender, e) => this.OpenFavorite((string)e.Info);
+                Panel.AddFileClick += (sender, e) => Favorite.AddFavorite(this.ActiveFilename);
+                Panel.AddURLClick += (sender, e) => Favorite.AddFavorite(this.tscbCommand.Text.Trim());
+            }
+            return Panel;
+        }
+
+        /// <summary>
+        /// A favorite file opens in its document, a folder as the project, an address in a browser.
+        /// </summary>
+        private void OpenFavorite(string Entry)
+        {
+            if (File.Exists(Entry))
+            {
+                this.Factory.NewWindow(Entry);
+            }
+            else if (Directory.Exists(Entry))
+            {
+                this.ShowProject().OpenProject(Entry);
+            }
+            else
+            {
+                this.OpenURL(Entry, string.Empty, true);
+            }
+        }
+
+        private void tsmViewWindowsFavorite_Click(object sender, EventArgs e)
+        {
+            this.ShowFavorite();
+        }
+
+        /// <summary>
+        /// The Favorites menu lists the favorites under Add To Favorites.
+        /// </summary>
+        private void tsmFavorite_DropDownOpening(object sender, EventArgs e)
+        {
+            this.tsmFavorite.DropDownItems.Clear();
+            ToolStripItem Add = this.tsmFavorite.DropDownItems.Add(ResourceHelper.GetString("FAddToFavorites"), ResourceHelper.LoadBitmap("AddFavorite"),
+                (s, args) => Favorite.AddFavorite(this.ActiveFilename));
+            Add.Enabled = this.ActiveFilename.Length > 0;
+            this.tsmFavorite.DropDownItems.Add(new ToolStripSeparator());
+            foreach (string Entry in Favorite.GetFavorites())
+            {
+                string Current = Entry;
+                this.tsmFavorite.DropDownItems.Add(Current, null, (s, args) => this.OpenFavorite(Current));
+            }
+        }
+
+        private void tsmAdvancedSetting_Click(object sender, EventArgs e)
+        {
+            using (Other.Setting Dialog = new Other.Setting())
+            {
+                Dialog.ShowDialog(this);
+            }
+        }
+
+        private void tsmAdvancedToolsSetting_Click(object sender, EventArgs e)
+        {
+            using (ToolsSetting Dialog = new ToolsSetting())
+            {
+                Dialog.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// The chosen language is kept for the next start, when ResourceHelper reads it.
+        /// </summary>
+        private void tsmHelpLanguagesEnglish_Click(object sender, EventArgs e)
+        {
+            this.Config.SetValue("UILanguage", sender == this.tsmHelpLanguagesEnglish ? "English" : "Chinese");
+            this.tsmHelpLanguagesEnglish.Checked = sender == this.tsmHelpLanguagesEnglish;
+            this.tsmHelpLanguagesChinese.Checked = sender == this.tsmHelpLanguagesChinese;
+            Functions.ShowMessageInfo(ResourceHelper.GetString("SLanguageChanged"));
+        }
+
+        private void tsmHelpAbout_Click(object sender, EventArgs e)
+        {
+            using (About Dialog = new About(this))
+            {
+                Dialog.ShowDialog(this);
+            }
+        }
+
+        private void tsmHelpVisitHomepage_Click(object sender, EventArgs e)
+        {
+            this.OpenURL(ResourceHelper.GetString("AHomePage"), string.Empty, true);
+        }
+
+        private void tsmHelpContactAuthor_Click(object sender, EventArgs e)
+        {
+            Process.Start("mailto:" + ResourceHelper.GetString("AAuthorEmail"));
+        }
+
+        private void tsmHelpCheckUpdate_Click(object sender, EventArgs e)
+        {
+            using (frmAutoUpdate Dialog = new frmAutoUpdate())
+            {
+                Dialog.ShowDialog(this);
+            }
         }
         #endregion
     }

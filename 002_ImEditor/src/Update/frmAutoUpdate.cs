@@ -134,7 +134,7 @@ namespace ImEditor.Update
             releaseVersion = Application.ProductVersion;
             updateURL = string.Empty;
             incrementalUpdateURL = string.Empty;
-            CheckURL = "http://updates.example/update.xml";
+            CheckURL = new ImEditor.Setting.AppConfig().GetValue("UpdateURL", "http://updates.example/update.xml");
             ApplicationVersion = string.Empty;
             Updater = new WebClient();
             Updater.Encoding = System.Text.Encoding.Default;
