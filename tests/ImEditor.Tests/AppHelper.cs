@@ -50,12 +50,11 @@ namespace ImEditor.Tests
             {
                 Panel.Close();
             }
-            foreach (Form Dialog in new Form[] { ImEditor.FindReplace.FindInFiles.CreateSingleInstance(Main), ImEditor.FindReplace.ReplaceInFiles.CreateSingleInstance(Main), ImEditor.FindReplace.FindInTree.CreateSingleInstance(Main) })
+            foreach (Type Dialog in new Type[] { typeof(ImEditor.FindReplace.FindInFiles), typeof(ImEditor.FindReplace.ReplaceInFiles), typeof(ImEditor.FindReplace.FindInTree) })
             {
-                if (Dialog.IsHandleCreated)
-                {
-                    Dialog.Close();
-                }
+                FieldInfo Instance = Dialog.GetField("Instance", BindingFlags.Static | BindingFlags.NonPublic);
+                ((Form)Instance.GetValue(null))?.Dispose();
+                Instance.SetValue(null, null);
             }
             Main.Close();
             Main.Dispose();

@@ -52,7 +52,7 @@ namespace ImEditor.Tests.Program
         {
             AppConfig Config = new AppConfig();
             string[] Names = { "TabSize", "EditorFontName", "SearchURL" };
-            string[] Kept = Names.Select(Name => Config.GetValue(Name, string.Empty)).ToArray();
+            string[] Kept = { Config.GetValue("TabSize", 4).ToString(), Config.GetValue("EditorFontName", "Tahoma"), Config.GetValue("SearchURL", ToolsSetting.SearchURL) };
             frmMain Main = AppHelper.NewMain();
             try
             {
@@ -134,7 +134,7 @@ namespace ImEditor.Tests.Program
         private static string CheckUpdate(string ReleaseVersion, out LinkLabel Link)
         {
             AppConfig Config = new AppConfig();
-            string Kept = Config.GetValue("UpdateURL", string.Empty);
+            string Kept = Config.GetValue("UpdateURL", "http://updates.example/update.xml");
             int Port = 18000 + new Random().Next(1000);
             using (System.Net.HttpListener Server = UpdateServer.Server.Start(Port, ReleaseVersion, "http://127.0.0.1/ImEditor-" + ReleaseVersion + ".zip"))
             {
