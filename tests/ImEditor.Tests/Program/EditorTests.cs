@@ -33,8 +33,9 @@ namespace ImEditor.Tests.Program
                 Assert.False(Document.CodeEditor.Modified);
 
                 int Count = Main.MdiChildren.Length;
-                Open(Main, Filename);
-                Assert.Equal(Count, Main.MdiChildren.Length);
+                new WindowFactory(Main).NewEditor();
+                Assert.Same(Document, AppHelper.Open(Main, Filename));
+                Assert.Equal(Count + 1, Main.MdiChildren.Length);
             }
             finally
             {

@@ -72,7 +72,7 @@ namespace ImEditor.Forms.Document
                         var doc = (Window)frm;
                         if (doc != null && doc.Filename.ToLower() == sFilename.ToLower())
                         {
-                            doc.BringToFront();
+                            doc.Activate();
                             return true;
                         }
                     }
@@ -220,7 +220,7 @@ namespace ImEditor.Forms.Document
                         var doc = (Window)frm;
                         if (doc is Editor && doc.Filename.ToLower() == sFilename.ToLower())
                         {
-                            doc.BringToFront();
+                            doc.Activate();
                             return true;
                         }
                     }
@@ -255,7 +255,7 @@ namespace ImEditor.Forms.Document
                         var doc = (Window)frm;
                         if (doc is Editor && doc.Filename.ToLower() == sFilename.ToLower())
                         {
-                            doc.BringToFront();
+                            doc.Activate();
                             (doc as Editor).GotoLine(LineNumber);
                             return true;
                         }
@@ -291,7 +291,7 @@ namespace ImEditor.Forms.Document
                         var doc = (Window)frm;
                         if (doc is Editor && string.Compare(doc.Filename, sFilename, StringComparison.OrdinalIgnoreCase) == 0)
                         {
-                            doc.BringToFront();
+                            doc.Activate();
                             (doc as Editor).SetSelected(LineNumber, Column, SelectedText);
                             return true;
                         }
@@ -375,7 +375,7 @@ namespace ImEditor.Forms.Document
                         var doc = (Window)frm;
                         if (doc is RTFEditor && doc.Filename.ToLower() == sFilename.ToLower())
                         {
-                            doc.BringToFront();
+                            doc.Activate();
                             return true;
                         }
                     }
@@ -403,7 +403,7 @@ namespace ImEditor.Forms.Document
                         {
                             (doc as Browser).Navigate(URLInfo.Trim());
                             doc.Title = URLInfo.Trim();
-                            doc.BringToFront();
+                            doc.Activate();
                             return true;
                         }
                     }
@@ -468,7 +468,7 @@ namespace ImEditor.Forms.Document
                         var doc = (Window)frm;
                         if (doc is Photo && doc.Filename.ToLower() == sFilename.ToLower())
                         {
-                            doc.BringToFront();
+                            doc.Activate();
                             return true;
                         }
                     }
