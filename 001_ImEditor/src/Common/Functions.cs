@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -24,6 +26,29 @@ namespace ImEditor.Common
             {
                 Dialog.Filter = string.IsNullOrEmpty(Filter) ? "All Files (*.*)|*.*" : Filter;
                 return Dialog.ShowDialog() == DialogResult.OK ? Dialog.FileName : string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Opens a document or an address with the desktop's program for it. Mono's shell
+        /// execute does not reach the desktop's opener on Linux, so that opener (xdg-open) is
+        /// started by name when the shell refuses.
+        /// </summary>
+        public static void ShellExecute(string Target)
+        {
+            try
+            {
+                Process.Start(Target);
+            }
+            catch (Win32Exception)
+            {
+                if (Path.DirectorySeparatorChar != '/')
+                {
+                    throw;
+                }
+                ProcessStartInfo Opener = new ProcessStartInfo("xdg-open", "\"" + Target + "\"");
+                Opener.UseShellExecute = false;
+                Process.Start(Opener);
             }
         }
 

@@ -850,7 +850,7 @@ namespace ImEditor.Forms
 
         private void tsmDefaultOpen_Click(object sender, EventArgs e)
         {
-            Process.Start(this.ActiveFilename);
+            Functions.ShellExecute(this.ActiveFilename);
         }
 
         private void tsmCopyFilename_Click(object sender, EventArgs e)
@@ -898,13 +898,13 @@ namespace ImEditor.Forms
 
         private void tsmFileActionSendMail_Click(object sender, EventArgs e)
         {
-            Process.Start(string.Format("mailto:?subject={0}&body={1}", Uri.EscapeDataString(this.ActiveWindow.TabText),
+            Functions.ShellExecute(string.Format("mailto:?subject={0}&body={1}", Uri.EscapeDataString(this.ActiveWindow.TabText),
                 Uri.EscapeDataString(this.ActiveTextBox.Text)));
         }
 
         private void tsmFileActionSendMailAsAttachment_Click(object sender, EventArgs e)
         {
-            Process.Start(string.Format("mailto:?subject={0}&attachment=\"{1}\"", Uri.EscapeDataString(Path.GetFileName(this.ActiveFilename)), this.ActiveFilename));
+            Functions.ShellExecute(string.Format("mailto:?subject={0}&attachment=\"{1}\"", Uri.EscapeDataString(Path.GetFileName(this.ActiveFilename)), this.ActiveFilename));
         }
 
         private void tsmFileClosedFilesOpenAll_Click(object sender, EventArgs e)
@@ -1461,7 +1461,7 @@ namespace ImEditor.Forms
 
         private void tsmHelpContactAuthor_Click(object sender, EventArgs e)
         {
-            Process.Start("mailto:" + ResourceHelper.GetString("AAuthorEmail"));
+            Functions.ShellExecute("mailto:" + ResourceHelper.GetString("AAuthorEmail"));
         }
 
         private void tsmHelpCheckUpdate_Click(object sender, EventArgs e)

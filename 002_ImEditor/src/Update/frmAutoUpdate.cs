@@ -237,7 +237,7 @@ namespace ImEditor.Update
             if (!Uri.TryCreate(e.Link.LinkData.ToString().Trim(), UriKind.Absolute, out target)
                 || (target.Scheme != Uri.UriSchemeHttp && target.Scheme != Uri.UriSchemeHttps))
                 return;
-            Process.Start(e.Link.LinkData.ToString().Trim());
+            ImEditor.Common.Functions.ShellExecute(e.Link.LinkData.ToString().Trim());
         }
 
         //检查新版本完成事件处理

@@ -271,7 +271,7 @@ namespace ImEditor.Forms.AddOn
                 {
                     // A file opens with its associated program; any other path is shown in Windows
                     // Explorer.
-                    Process.Start(SelectPath);
+                    Functions.ShellExecute(SelectPath);
                 }
                 else
                 {

@@ -113,7 +113,7 @@ namespace ImEditor.Forms.Document
                     case ".ppt":
                     case ".pptx":
                     case ".pdf":
-                        System.Diagnostics.Process.Start(sFilename);
+                        ImEditor.Common.Functions.ShellExecute(sFilename);
                         break;
                     default:
                         NewEditor(sFilename, CheckReopened);

@@ -57,7 +57,7 @@ namespace ImEditor.Forms.Other {
             // window.
             if (TargeLink.StartsWith("mailto:",StringComparison.OrdinalIgnoreCase))
             {
-                Process.Start(TargeLink);
+                ImEditor.Common.Functions.ShellExecute(TargeLink);
             }
             else
             {
