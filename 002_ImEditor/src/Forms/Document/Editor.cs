@@ -255,19 +255,9 @@ namespace ImEditor.Forms.Document
         /// </summary>
         public override bool UnLoad()
         {
-            if (this.edtEditor.Modified)
+            if (this.edtEditor.Modified && !this.SaveChanges())
             {
-                switch (MessageBox.Show(string.Format(ResourceHelper.GetString("SSaveChanges"), this.TabText), Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
-                {
-                    case DialogResult.Yes:
-                        if (!this.Save())
-                        {
-                            return false;
-                        }
-                        break;
-                    case DialogResult.Cancel:
-                        return false;
-                }
+                return false;
             }
             this.edtEditor.Close();
             return base.UnLoad();

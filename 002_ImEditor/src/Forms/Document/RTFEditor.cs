@@ -139,19 +139,9 @@ namespace ImEditor.Forms.Document
 
         public override bool UnLoad()
         {
-            if (this.rtbEditor.Modified)
+            if (this.rtbEditor.Modified && !this.SaveChanges())
             {
-                switch (MessageBox.Show(string.Format(ResourceHelper.GetString("SSaveChanges"), this.TabText), Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
-                {
-                    case DialogResult.Yes:
-                        if (!this.Save())
-                        {
-                            return false;
-                        }
-                        break;
-                    case DialogResult.Cancel:
-                        return false;
-                }
+                return false;
             }
             return base.UnLoad();
         }

@@ -82,6 +82,21 @@ namespace ImEditor.Forms.Document {
             return true;
         }
 
+        /// <summary>
+        /// Asks to save the changes: Yes saves, No discards, Cancel keeps the document and returns
+        /// false.
+        /// </summary>
+        protected bool SaveChanges() {
+            switch (MessageBox.Show(string.Format(ResourceHelper.GetString("SSaveChanges"), this.TabText), Application.ProductName,
+                MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question)) {
+                case DialogResult.Yes:
+                    return this.Save();
+                case DialogResult.Cancel:
+                    return false;
+            }
+            return true;
+        }
+
         public virtual void SetViewFont() {
         }
 
