@@ -135,6 +135,25 @@ namespace ImEditor.Tests.Program
         }
 
         [Fact]
+        public void InsertAsTextPutsAFileAtTheCaret()
+        {
+            string Folder = TestHelper.NewFolder();
+            string Inserted = TestHelper.NewFile(Folder, "b.txt", "inserted");
+            frmMain Main = AppHelper.NewMain();
+            try
+            {
+                ImEditor.Controls.Editor Control = ((Forms.Document.Editor)AppHelper.Open(Main, TestHelper.NewFile(Folder, "a.txt", "one", "two"))).CodeEditor;
+                Control.Select(4, 0);
+                AppHelper.Answer(() => AppHelper.Click(Main, "tsmFileActionInsertAsText"), AppHelper.FileName(Inserted));
+                Assert.Equal("one\ninserted\ntwo\n", Control.Text);
+            }
+            finally
+            {
+                AppHelper.Close(Main);
+            }
+        }
+
+        [Fact]
         public void ToggleReadOnlySetsTheFileAndTheEditor()
         {
             string Filename = TestHelper.NewFile(TestHelper.NewFolder(), "a.txt", "a");
