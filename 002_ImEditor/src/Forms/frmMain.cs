@@ -264,7 +264,6 @@ namespace ImEditor.Forms
             // disposal would tear down the form while its components are still live.
             base.Dispose(disposing);
         }
-    
 
         #region Class - Construction
         public frmMain(string[] args)
