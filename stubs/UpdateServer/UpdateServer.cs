@@ -7,7 +7,6 @@ using System;
 using System.Net;
 using System.Security;
 using System.Text;
-using System.Threading;
 
 namespace UpdateServer
 {
@@ -27,24 +26,24 @@ namespace UpdateServer
             HttpListener Listener = new HttpListener();
             Listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", Port));
             Listener.Start();
-            new Thread(() =>
+            AsyncCallback Serve = null;
+            Serve = Request =>
             {
-                while (Listener.IsListening)
+                try
                 {
-                    try
-                    {
-                        HttpListenerContext Context = Listener.GetContext();
-                        Context.Response.ContentType = "text/xml; charset=utf-8";
-                        Context.Response.ContentLength64 = Body.Length;
-                        Context.Response.OutputStream.Write(Body, 0, Body.Length);
-                        Context.Response.Close();
-                    }
-                    catch (Exception)
-                    {
-                        // The listener was stopped.
-                    }
+                    HttpListenerContext Context = Listener.EndGetContext(Request);
+                    Listener.BeginGetContext(Serve, null);
+                    Context.Response.ContentType = "text/xml; charset=utf-8";
+                    Context.Response.ContentLength64 = Body.Length;
+                    Context.Response.OutputStream.Write(Body, 0, Body.Length);
+                    Context.Response.Close();
                 }
-            }) { IsBackground = true }.Start();
+                catch (Exception)
+                {
+                    // The listener was stopped.
+                }
+            };
+            Listener.BeginGetContext(Serve, null);
             return Listener;
         }
 
