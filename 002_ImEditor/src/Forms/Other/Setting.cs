@@ -189,7 +189,7 @@ namespace ImEditor.Forms.Other
             this.Icon = ResourceHelper.LoadIcon("App");
             this.lblTabSize.Text = ResourceHelper.GetString("FTabSize");
             this.lblEditorFont.Text = ResourceHelper.GetString("FEditorFont");
-            this.lblPrintFont.Text = ResourceHelper.GetString("FPrintFont");
+            this.lblPrintFont.Text = ResourceHelper.GetString("FPrintFontName");
             this.lblUILanguage.Text = ResourceHelper.GetString("FHelpLanguages");
             this.btnOK.Text = ResourceHelper.GetString("FOK");
             this.btnCancel.Text = ResourceHelper.GetString("FCancel");
