@@ -456,8 +456,9 @@ namespace ImEditor.Controls
 
         public void SelectWord()
         {
-            this.Selection.SelStart = this.Caret.CurrentWord.Column;
-            this.Selection.SelLength = this.Caret.CurrentWord.Text.Length;
+            // The word's column is counted in its row, so the span is set by row and column.
+            Word CurrentWord = this.Caret.CurrentWord;
+            this.Selection.Bounds.SetBounds(CurrentWord.Column, this.Caret.CurrentRow, CurrentWord.Column + CurrentWord.Text.Length, this.Caret.CurrentRow);
         }
 
         public void SelectLine()

@@ -162,6 +162,9 @@ namespace ImEditor.Tests.Program
                 Control.Select(0, Control.TextLength);
                 Control.Outdent();
                 Assert.Equal("hello world\ntab\n", Control.Text);
+                Control.Select(13, 0);
+                Control.SelectWord();
+                Assert.Equal("tab", Control.SelectedText);
             }
             finally
             {
