@@ -1,40 +1,22 @@
-using System.Threading;
-
 using System.Windows.Forms;
 
 namespace ImEditor.Addin {
     public class Splasher {
         static ImEditor.Forms.Other.Splash MySplash = null;
-        static Thread MyThread = null;
         /// <summary>
-        /// Runs on its own thread with its own message loop, so the splash keeps painting while the
-        /// main thread is busy with startup work.
+        /// Shows the splash on the starting thread, which then goes on with startup work; the
+        /// drawing libraries are not safe for a second thread drawing text at the same time.
         /// </summary>
-        private static void ShowThread() {
-            MySplash = new ImEditor.Forms.Other.Splash();
-            System.Windows.Forms.Application.Run(MySplash);
-        }
         public static void Show() {
-            // A second Show is ignored while a splash thread exists, and Close clears it.
-            if (MyThread != null) { return; }
-            MyThread = new Thread(ShowThread);
-            MyThread.IsBackground = true;
-            // Windows Forms needs an STA thread. Background means the splash can't keep the
-            // process alive.
-            MyThread.TrySetApartmentState(ApartmentState.STA);
-            MyThread.Start();
+            // A second Show is ignored while a splash is shown, and Close clears it.
+            if (MySplash != null) { return; }
+            MySplash = new ImEditor.Forms.Other.Splash();
+            MySplash.Show();
+            Application.DoEvents();
         }
         public static void Close() {
-            if (MyThread == null) { return; }
             if (MySplash == null) { return; }
-            try {
-                // The form belongs to the splash thread, so closing goes through Invoke. Invoke
-                // throws if the form's handle doesn't exist yet or anymore, and that error is
-                // ignored.
-                MySplash.Invoke(new MethodInvoker(MySplash.Close));
-            }
-            catch { }
-            MyThread = null;
+            MySplash.Close();
             MySplash = null;
         }
         public static string Status {
@@ -44,7 +26,9 @@ namespace ImEditor.Addin {
             }
             set {
                 if (MySplash != null) {
+                    // The starting thread is busy, so the splash is drawn here, not by a message loop.
                     MySplash.StatusInfo = value;
+                    Application.DoEvents();
                 }
             }
         }

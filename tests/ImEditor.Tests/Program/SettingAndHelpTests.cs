@@ -136,6 +136,9 @@ namespace ImEditor.Tests.Program
             AppConfig Config = new AppConfig();
             string Kept = Config.GetValue("UpdateURL", "http://updates.example/update.xml");
             int Port = 18000 + new Random().Next(1000);
+            // The program's start shows and closes the splash before any window.
+            ImEditor.Addin.Splasher.Show();
+            ImEditor.Addin.Splasher.Close();
             using (System.Net.HttpListener Server = UpdateServer.Server.Start(Port, ReleaseVersion, "http://127.0.0.1/ImEditor-" + ReleaseVersion + ".zip"))
             {
                 Config.SetValue("UpdateURL", string.Format("http://127.0.0.1:{0}/update.xml", Port));
