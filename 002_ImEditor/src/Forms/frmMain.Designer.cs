@@ -862,36 +862,43 @@ namespace ImEditor.Forms
             // 
             // tsbNew
             // 
+            this.tsbNew.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbNew.Name = "tsbNew";
             this.tsbNew.Click += new System.EventHandler(this.tsmFileNew_Click);
             // 
             // tsbOpenFile
             // 
+            this.tsbOpenFile.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbOpenFile.Name = "tsbOpenFile";
             this.tsbOpenFile.Click += new System.EventHandler(this.tsmFileOpenFile_Click);
             // 
             // tsbOpenProject
             // 
+            this.tsbOpenProject.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbOpenProject.Name = "tsbOpenProject";
             this.tsbOpenProject.Click += new System.EventHandler(this.tsmFileOpenProject_Click);
             // 
             // tsbSave
             // 
+            this.tsbSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbSave.Name = "tsbSave";
             this.tsbSave.Click += new System.EventHandler(this.tsmFileSave_Click);
             // 
             // tsbSaveAll
             // 
+            this.tsbSaveAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbSaveAll.Name = "tsbSaveAll";
             this.tsbSaveAll.Click += new System.EventHandler(this.tsmFileSaveAll_Click);
             // 
             // tsbClose
             // 
+            this.tsbClose.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbClose.Name = "tsbClose";
             this.tsbClose.Click += new System.EventHandler(this.tsmFileClose_Click);
             // 
             // tsbCloseAll
             // 
+            this.tsbCloseAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbCloseAll.Name = "tsbCloseAll";
             this.tsbCloseAll.Click += new System.EventHandler(this.tsmFileCloseAll_Click);
             // 
@@ -901,11 +908,13 @@ namespace ImEditor.Forms
             // 
             // tsbPrint
             // 
+            this.tsbPrint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbPrint.Name = "tsbPrint";
             this.tsbPrint.Click += new System.EventHandler(this.tsmFilePrint_Click);
             // 
             // tsbPreview
             // 
+            this.tsbPreview.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbPreview.Name = "tsbPreview";
             this.tsbPreview.Click += new System.EventHandler(this.tsmFilePrintPreview_Click);
             // 
@@ -915,26 +924,31 @@ namespace ImEditor.Forms
             // 
             // tsbCompareFiles
             // 
+            this.tsbCompareFiles.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbCompareFiles.Name = "tsbCompareFiles";
             this.tsbCompareFiles.Click += new System.EventHandler(this.tsmFileCompareFiles_Click);
             // 
             // tsbCapture
             // 
+            this.tsbCapture.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbCapture.Name = "tsbCapture";
             this.tsbCapture.Click += new System.EventHandler(this.tsmFileCaptureScreen_Click);
             // 
             // tsbDefaultOpen
             // 
+            this.tsbDefaultOpen.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbDefaultOpen.Name = "tsbDefaultOpen";
             this.tsbDefaultOpen.Click += new System.EventHandler(this.tsmDefaultOpen_Click);
             // 
             // tsbShowInBrowser
             // 
+            this.tsbShowInBrowser.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbShowInBrowser.Name = "tsbShowInBrowser";
             this.tsbShowInBrowser.Click += new System.EventHandler(this.tsbShowInBrowser_Click);
             // 
             // tsbShowTextInBrowser
             // 
+            this.tsbShowTextInBrowser.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbShowTextInBrowser.Name = "tsbShowTextInBrowser";
             this.tsbShowTextInBrowser.Click += new System.EventHandler(this.tsbShowTextInBrowser_Click);
             // 
@@ -944,21 +958,25 @@ namespace ImEditor.Forms
             // 
             // tsbExplorer
             // 
+            this.tsbExplorer.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbExplorer.Name = "tsbExplorer";
             this.tsbExplorer.Click += new System.EventHandler(this.tsmViewWindowsExplorer_Click);
             // 
             // tsbFavorite
             // 
+            this.tsbFavorite.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbFavorite.Name = "tsbFavorite";
             this.tsbFavorite.Click += new System.EventHandler(this.tsmViewWindowsFavorite_Click);
             // 
             // tsbSQLServer
             // 
+            this.tsbSQLServer.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbSQLServer.Name = "tsbSQLServer";
             this.tsbSQLServer.Click += new System.EventHandler(this.tsmViewWindowsSQLServer_Click);
             // 
             // tsbCommandPrompt
             // 
+            this.tsbCommandPrompt.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbCommandPrompt.Name = "tsbCommandPrompt";
             this.tsbCommandPrompt.Click += new System.EventHandler(this.tsmViewWindowsCommand_Click);
             // 
@@ -974,11 +992,13 @@ namespace ImEditor.Forms
             // 
             // tsbGo
             // 
+            this.tsbGo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbGo.Name = "tsbGo";
             this.tsbGo.Click += new System.EventHandler(this.tsbGo_Click);
             // 
             // tsdbCommandType
             // 
+            this.tsdbCommandType.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsdbCommandType.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmQuickFind,
             this.tsmRunCommand,

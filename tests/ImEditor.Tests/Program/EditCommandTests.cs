@@ -150,6 +150,8 @@ namespace ImEditor.Tests.Program
             frmMain Main = AppHelper.NewMain();
             try
             {
+                // At the window's normal size the tool buttons show their images alone, so the bar stands on the strip.
+                Assert.DoesNotContain(new[] { "tscbCommand", "tsbGo", "tsdbCommandType" }, Name => AppHelper.Field<ToolStripItem>(Main, Name).IsOnOverflow);
                 ImEditor.Controls.Editor Control = OpenEditor(Main, "one", "find me");
                 ToolStripComboBox Box = AppHelper.Field<ToolStripComboBox>(Main, "tscbCommand");
                 Box.Text = "find";
