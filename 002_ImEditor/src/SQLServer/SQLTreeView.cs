@@ -300,6 +300,12 @@ namespace ImEditor.SQLServer
 
         private void cmsServer_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            // A right click selects the node that the menu then acts on; the menu opens before the tree's own click.
+            TreeNode Clicked = this.GetNodeAt(this.PointToClient(Control.MousePosition));
+            if (Clicked != null)
+            {
+                this.SelectedNode = Clicked;
+            }
             bool HasServer = this.SelectedNode != null;
             this.tsmRemoveServer.Enabled = HasServer && this.SelectedNode.Parent == null;
             this.tsmRefresh.Enabled = HasServer;
@@ -315,13 +321,6 @@ namespace ImEditor.SQLServer
                 this.LoadTables(e.Node);
             }
             base.OnBeforeExpand(e);
-        }
-
-        protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
-        {
-            // A right click selects the node that the menu then acts on.
-            this.SelectedNode = e.Node;
-            base.OnNodeMouseClick(e);
         }
 
         private void tsmAddServer_Click(object sender, EventArgs e)

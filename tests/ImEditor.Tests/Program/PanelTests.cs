@@ -11,6 +11,19 @@ namespace ImEditor.Tests.Program
 {
     public class PanelTests
     {
+        /// <summary>
+        /// Opens the tree's menu with the mouse on the node, as a right click does, and closes it again.
+        /// </summary>
+        private static ContextMenuStrip RightClick(SQLTreeView Tree, TreeNode Node)
+        {
+            System.Drawing.Point At = new System.Drawing.Point(Node.Bounds.X + 2, Node.Bounds.Y + Node.Bounds.Height / 2);
+            Cursor.Position = Tree.PointToScreen(At);
+            Application.DoEvents();
+            Tree.ContextMenuStrip.Show(Tree, At);
+            Tree.ContextMenuStrip.Close();
+            return Tree.ContextMenuStrip;
+        }
+
         [Fact]
         public void SQLServerListsTablesRunsSQLAndExportsScripts()
         {
@@ -35,13 +48,14 @@ namespace ImEditor.Tests.Program
 
                 ScriptExportedEventArgs Exported = null;
                 Panel.ScriptExported += (sender, e) => Exported = e;
-                Tree.SelectedNode = Server.Nodes[0];
-                Tree.ContextMenuStrip.Items["tsmExportScript"].PerformClick();
+                Server.ExpandAll();
+                Tree.SelectedNode = Server;
+                Assert.False(RightClick(Tree, Server.Nodes[0].Nodes[0]).Items["tsmExportScript"].Enabled);
+                RightClick(Tree, Server.Nodes[0]).Items["tsmExportScript"].PerformClick();
                 Assert.Equal("book", Exported.ObjectName);
                 Assert.Equal("CREATE TABLE book (\n    id integer NOT NULL,\n    title text\n);\n", Exported.Script.Replace("\r\n", "\n"));
 
-                Tree.SelectedNode = Server;
-                Tree.ContextMenuStrip.Items["tsmRemoveServer"].PerformClick();
+                RightClick(Tree, Server).Items["tsmRemoveServer"].PerformClick();
                 Assert.DoesNotContain(Tree.Nodes.Cast<TreeNode>(), Node => Node.Text.Contains(Database));
             }
             finally
