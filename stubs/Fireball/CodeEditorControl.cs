@@ -1,7 +1,9 @@
 // Stand-in for Fireball.CodeEditor: the editor control, written from the calls of this repository.
-// It edits plain text on a RichTextBox, which brings undo, redo, cut, copy, paste and select all;
-// colouring and folded drawing are a renderer's work and are not drawn.
+// It edits plain text on a RichTextBox, which brings cut, copy, paste and select all; undo and redo
+// are its own, as Mono's take back one character too few of a deleted span and one too many of an
+// inserted one. Colouring and folded drawing are a renderer's work and are not drawn.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
@@ -73,6 +75,7 @@ namespace Fireball.Windows.Forms
                 this.Text = Reader.ReadToEnd();
                 this.Encoding = Reader.CurrentEncoding;
             }
+            this.ClearUndo();
             this.Modified = false;
             this.Select(0, 0);
             this.FileName = Filename;
@@ -84,6 +87,84 @@ namespace Fireball.Windows.Forms
             this.Document.Modified = false;
             this.Saved = true;
             this.FileName = Filename;
+        }
+
+        private readonly Stack<string> UndoTexts = new Stack<string>();
+        private readonly Stack<string> RedoTexts = new Stack<string>();
+        private string LastText = string.Empty;
+        private bool Restoring;
+
+        public new bool CanUndo
+        {
+            get { return UndoTexts.Count > 0; }
+        }
+
+        public new bool CanRedo
+        {
+            get { return RedoTexts.Count > 0; }
+        }
+
+        public new void Undo()
+        {
+            Restore(UndoTexts, RedoTexts);
+        }
+
+        public new void Redo()
+        {
+            Restore(RedoTexts, UndoTexts);
+        }
+
+        public new void ClearUndo()
+        {
+            UndoTexts.Clear();
+            RedoTexts.Clear();
+        }
+
+        /// <summary>
+        /// Puts back the text on top of From and keeps the present one on To; the caret goes where
+        /// the two first differ.
+        /// </summary>
+        private void Restore(Stack<string> From, Stack<string> To)
+        {
+            if (From.Count == 0)
+            {
+                return;
+            }
+            string Current = this.Text;
+            To.Push(Current);
+            Restoring = true;
+            this.Text = From.Pop();
+            Restoring = false;
+            string Restored = this.Text;
+            int Same = 0;
+            while (Same < Current.Length && Same < Restored.Length && Current[Same] == Restored[Same]) Same++;
+            this.Select(Same, 0);
+            this.Modified = true;
+        }
+
+        /// <summary>
+        /// Each change of the text, typed or made by the control, is one step of the history.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            string Current = this.Text;
+            if (!Restoring && Current != LastText)
+            {
+                UndoTexts.Push(LastText);
+                RedoTexts.Clear();
+            }
+            LastText = Current;
+            base.OnTextChanged(e);
+        }
+
+        protected override bool ProcessCmdKey(ref Message Msg, Keys KeyData)
+        {
+            if (KeyData == (Keys.Control | Keys.Z) || KeyData == (Keys.Control | Keys.Y))
+            {
+                if (KeyData == (Keys.Control | Keys.Z)) Undo(); else Redo();
+                return true;
+            }
+            return base.ProcessCmdKey(ref Msg, KeyData);
         }
 
         public void GotoLine(int Row)
@@ -127,7 +208,7 @@ namespace Fireball.Windows.Forms
         /// </summary>
         public bool FindNext(string Pattern, bool MatchCase, bool WholeWord, bool UseRegex)
         {
-            Match Found = MakeRegex(Pattern, MatchCase, WholeWord, UseRegex, false).Match(this.Text, Math.Min(this.TextLength, this.SelectionStart + this.SelectionLength));
+            Match Found = MakeRegex(Pattern, MatchCase, WholeWord, UseRegex, false).Match(this.Text, Math.Min(this.TextLength, this.SelectionStart + this.SelectedText.Length));
             return SelectMatch(Found);
         }
 
@@ -211,7 +292,7 @@ namespace Fireball.Windows.Forms
                 LastMatchCase = MatchCase.Checked;
                 if (this.SelectionLength > 0 && string.Compare(this.SelectedText, LastPattern, !LastMatchCase) == 0)
                 {
-                    ReplaceRange(this.SelectionStart, this.SelectionLength, ReplaceWith.Text);
+                    ReplaceRange(this.SelectionStart, this.SelectedText.Length, ReplaceWith.Text);
                 }
                 FindNext();
             };
@@ -222,7 +303,7 @@ namespace Fireball.Windows.Forms
                 this.Select(0, 0);
                 while (FindNext())
                 {
-                    ReplaceRange(this.SelectionStart, this.SelectionLength, ReplaceWith.Text);
+                    ReplaceRange(this.SelectionStart, this.SelectedText.Length, ReplaceWith.Text);
                 }
             };
             Dialog.Text = WithReplace ? "Replace" : "Find";

@@ -64,7 +64,7 @@ namespace Fireball.Syntax
 
         public void DeleteSelection()
         {
-            Control.ReplaceRange(Control.SelectionStart, Control.SelectionLength, string.Empty);
+            Control.ReplaceRange(Control.SelectionStart, Control.SelectedText.Length, string.Empty);
         }
 
         public void Indent()
@@ -94,7 +94,7 @@ namespace Fireball.Syntax
         private void ChangeRows(Func<string, string> Change)
         {
             int FirstRow = Control.GetRow(Control.SelectionStart);
-            int LastRow = Control.GetRow(Math.Min(Control.TextLength, Control.SelectionStart + Control.SelectionLength) - (Control.SelectionLength > 0 ? 1 : 0));
+            int LastRow = Control.GetRow(Math.Min(Control.TextLength, Control.SelectionStart + Control.SelectedText.Length) - (Control.SelectionLength > 0 ? 1 : 0));
             string[] Lines = Control.Lines;
             int Start = Control.GetIndex(0, FirstRow);
             int End = Control.GetIndex(Lines[LastRow].Length, LastRow);
@@ -115,7 +115,7 @@ namespace Fireball.Syntax
 
         private int Index
         {
-            get { return Control.SelectionStart + Control.SelectionLength; }
+            get { return Control.SelectionStart + Control.SelectedText.Length; }
         }
 
         public int CurrentRow
@@ -183,7 +183,7 @@ namespace Fireball.Syntax
             if (Select)
             {
                 int Start = Math.Min(Control.SelectionStart, Target);
-                int End = Math.Max(Control.SelectionStart + Control.SelectionLength, Target);
+                int End = Math.Max(Control.SelectionStart + Control.SelectedText.Length, Target);
                 Control.Select(Start, End - Start);
             }
             else

@@ -173,7 +173,7 @@ namespace Fireball.Syntax
             {
                 int Start = Control.SelectionStart;
                 string Changed = Change(Control.SelectedText);
-                Control.ReplaceRange(Start, Control.SelectionLength, Changed);
+                Control.ReplaceRange(Start, Control.SelectedText.Length, Changed);
                 Control.Select(Start, Changed.Length);
             }
             else

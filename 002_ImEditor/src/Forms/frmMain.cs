@@ -450,8 +450,8 @@ namespace ImEditor.Forms
             this.tsmFileActionInsertAsText.Enabled = CurrentEditor != null && !CurrentEditor.CodeEditor.ReadOnly;
             this.tsmFileActionSendMail.Enabled = TextBox != null;
             this.tsbShowTextInBrowser.Enabled = TextBox != null;
-            this.tsmEditUndo.Enabled = TextBox != null && TextBox.CanUndo;
-            this.tsmEditRedo.Enabled = TextBox is RichTextBox && ((RichTextBox)TextBox).CanRedo;
+            this.tsmEditUndo.Enabled = CurrentEditor != null ? CurrentEditor.CodeEditor.CanUndo : TextBox != null && TextBox.CanUndo;
+            this.tsmEditRedo.Enabled = CurrentEditor != null ? CurrentEditor.CodeEditor.CanRedo : TextBox is RichTextBox && ((RichTextBox)TextBox).CanRedo;
             this.tsmEditCut.Enabled = TextBox != null && TextBox.SelectionLength > 0 && !TextBox.ReadOnly;
             this.tsmEditCopy.Enabled = TextBox != null && TextBox.SelectionLength > 0;
             this.tsmEditPaste.Enabled = TextBox != null && !TextBox.ReadOnly;
@@ -730,6 +730,7 @@ namespace ImEditor.Forms
                 ImEditor.Controls.Editor Control = ((Editor)e.Content).CodeEditor;
                 Control.SelectionChanged += (s, args) => this.UpdateStatus();
                 Control.ModifiedChanged += (s, args) => this.UpdateStatus();
+                Control.TextChanged += (s, args) => this.UpdateStatus();
                 Control.Enter += (s, args) => this.UpdateState();
             }
             // The pane shows the new content only after this event, so the state follows it later.
@@ -921,11 +922,21 @@ namespace ImEditor.Forms
 
         private void tsmEditUndo_Click(object sender, EventArgs e)
         {
+            if (this.ActiveEditor != null)
+            {
+                this.ActiveEditor.CodeEditor.Undo();
+                return;
+            }
             this.ActiveTextBox.Undo();
         }
 
         private void tsmEditRedo_Click(object sender, EventArgs e)
         {
+            if (this.ActiveEditor != null)
+            {
+                this.ActiveEditor.CodeEditor.Redo();
+                return;
+            }
             ((RichTextBox)this.ActiveTextBox).Redo();
         }
 

@@ -39,18 +39,41 @@ namespace ImEditor.Tests.Program
         }
 
         [Fact]
-        public void DeleteRemovesTheSelectionAndClearAllTheText()
+        public void EditsTakeASelectionAcrossLinesAndUndoTakesThemBack()
         {
             frmMain Main = AppHelper.NewMain();
             try
             {
-                ImEditor.Controls.Editor Control = OpenEditor(Main, "one two");
-                Control.Select(3, 4);
-                AppHelper.Call(Main, "UpdateState");
-                AppHelper.Click(Main, "tsmEditDelete");
-                Assert.Equal("one\n", Control.Text);
-                AppHelper.Click(Main, "tsmEditClearAll");
+                ImEditor.Controls.Editor Control = OpenEditor(Main, "alpha beta", "    gamma delta", "epsilon alpha");
+                string Text = Control.Text;
+                ToolStripItemCollection Menu = Control.ContextMenuStrip.Items;
+                ToolStripStatusLabel Position = AppHelper.Field<ToolStripStatusLabel>(Main, "tsslPosition");
+                // The main menu's items follow the document when the menu opens.
+                Action<string> Click = Name => { AppHelper.Call(Main, "UpdateCommandState"); AppHelper.Click(Main, Name); };
+                // "beta" through "ga", across a line break.
+                Control.Select(6, 11);
+                Click("tsmEditDelete");
+                Assert.Equal("alpha mma delta\nepsilon alpha\n", Control.Text);
+                Click("tsmEditUndo");
+                Assert.Equal(Text, Control.Text);
+
+                Control.Select(6, 11);
+                ((ToolStripMenuItem)Menu["tsmFormat"]).DropDownItems["tsmUppercase"].PerformClick();
+                Assert.Equal("alpha BETA\n    GAmma delta\nepsilon alpha\n", Control.Text);
+                Click("tsmEditUndo");
+                Assert.Equal(Text, Control.Text);
+                Click("tsmEditRedo");
+                Assert.Equal("alpha BETA\n    GAmma delta\nepsilon alpha\n", Control.Text);
+                Click("tsmEditUndo");
+
+                Control.Select(17, 0);
+                ((ToolStripMenuItem)Menu["tsmDelete"]).DropDownItems["tsmDeleteToBOF"].PerformClick();
+                Assert.Equal("mma delta\nepsilon alpha\n", Control.Text);
+                Click("tsmEditSelectAll");
+                Assert.Equal(string.Format(ResourceHelper.GetString("SPosition"), 3, 1), Position.Text);
+                Click("tsmEditClearAll");
                 Assert.Equal(string.Empty, Control.Text);
+                Assert.Equal(string.Format(ResourceHelper.GetString("SPosition"), 1, 1), Position.Text);
             }
             finally
             {
