@@ -300,6 +300,8 @@ namespace ImEditor.Controls
                 Dialog.Document = this.PrintDocument;
                 if (Dialog.ShowDialog() == DialogResult.OK)
                 {
+                    // Mono's preview leaves its own controller on the document, and takes a printing one for its own.
+                    this.PrintDocument.PrintController = new StandardPrintController();
                     this.PrintDocument.Print();
                 }
             }

@@ -605,9 +605,10 @@ namespace ImEditor.Forms
         {
             string Filename = this.ActiveFilename;
             Window Document = this.ActiveWindow;
-            Document.Close();
+            // Deleted first, so that the closed document is not listed in Closed Files.
             File.SetAttributes(Filename, FileAttributes.Normal);
             File.Delete(Filename);
+            Document.Close();
         }
 
         private void ToggleReadOnly()

@@ -127,6 +127,7 @@ namespace ImEditor.Tests.Program
                 AppHelper.Answer(() => AppHelper.Click(Main, "tsmDeleteFile"), AppHelper.Button("Yes"));
                 Assert.False(File.Exists(Path.Combine(Target, "a.txt")));
                 Assert.DoesNotContain(Main.MdiChildren, Document => ((Window)Document).Filename == Path.Combine(Target, "a.txt"));
+                Assert.DoesNotContain(AppHelper.Field<ToolStripMenuItem>(Main, "tsmFileClosedFiles").DropDownItems.Cast<ToolStripItem>(), Item => Item.Text == Path.Combine(Target, "a.txt"));
             }
             finally
             {
