@@ -157,11 +157,19 @@ namespace Fireball.Windows.Forms
             base.OnTextChanged(e);
         }
 
+        /// <summary>
+        /// The keys of undo and redo take this history, not Mono's.
+        /// </summary>
         protected override bool ProcessCmdKey(ref Message Msg, Keys KeyData)
         {
-            if (KeyData == (Keys.Control | Keys.Z) || KeyData == (Keys.Control | Keys.Y))
+            if (KeyData == (Keys.Control | Keys.Z))
             {
-                if (KeyData == (Keys.Control | Keys.Z)) Undo(); else Redo();
+                Undo();
+                return true;
+            }
+            if (KeyData == (Keys.Control | Keys.Y))
+            {
+                Redo();
                 return true;
             }
             return base.ProcessCmdKey(ref Msg, KeyData);
