@@ -211,6 +211,7 @@ namespace ImEditor.Controls
 
                             PdfWriter PdfTool = new PdfWriter();
                             PdfTool.Write(TempFilename, Filename);
+                            File.Delete(TempFilename);
                             return true;
                         }
                     }
@@ -389,6 +390,8 @@ namespace ImEditor.Controls
 
                     if (System.Windows.Forms.MessageBox.Show(string.Format(ResourceHelper.GetString("SFileChanged"), this.FileName), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
+                        // The text is put back when the file can't be read again.
+                        string OldText = this.Document.Text;
                         try
                         {
                             // The flag is cleared before reopening because the FileNameChanged
@@ -399,9 +402,16 @@ namespace ImEditor.Controls
                             // replaced text from counting as unsaved edits.
                             this.Document.Clear();
                             this.Saved = true;
-                            this.Open(this.FileName, true);
+                            if (!this.Open(this.FileName, true))
+                            {
+                                this.Document.Text = OldText;
+                            }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            this.Document.Text = OldText;
+                            Common.Functions.ShowMessageInfo(ex.Message);
+                        }
                     }
                 }
             }

@@ -243,11 +243,24 @@ namespace ImEditor.Update
         //检查新版本完成事件处理
         private void Client_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            if (e.Cancelled || e.Error != null) return;
+            if (e.Cancelled) return;
+            if (e.Error != null)
+            {
+                lblTip.Text = e.Error.Message;
+                return;
+            }
 
             XmlDocument xmlApp = new XmlDocument();
             xmlApp.XmlResolver = null;
-            xmlApp.LoadXml(e.Result);
+            try
+            {
+                xmlApp.LoadXml(e.Result);
+            }
+            catch (XmlException ex)
+            {
+                lblTip.Text = ex.Message;
+                return;
+            }
 
             //获得应用程序名称节点，考虑到验证文件的方便性，此节点是必须存在的，否则不会被解析
             XmlNode nodeAppName = xmlApp.SelectSingleNode("App/Product/Name");
@@ -270,7 +283,7 @@ namespace ImEditor.Update
             llblUpdateURL.Links.Clear();
             llblUpdateURL.Links.Add(0, llblUpdateURL.Text.Length, UpdateURL);
 
-            if (string.Compare(ApplicationVersion, ReleaseVersion) >= 0)
+            if (new Version(ApplicationVersion) >= new Version(ReleaseVersion))
             {
                 lblTip.Text = ImEditor.ResourceHelper.GetString("SNoUpdateInfo");
                 return;

@@ -173,6 +173,32 @@ namespace ImEditor.Tests.Program
         }
 
         [Fact]
+        public void AFileChangedOutsideIsReloadedAndATextThatCannotBeReadIsKept()
+        {
+            string Filename = TestHelper.NewFile(TestHelper.NewFolder(), "a.txt", "one");
+            frmMain Main = AppHelper.NewMain();
+            try
+            {
+                Forms.Document.Editor Document = Open(Main, Filename);
+                File.WriteAllText(Filename, "two");
+                AppHelper.Answer(() => AppHelper.Call(Document, "Editor_Activated", Document, System.EventArgs.Empty), AppHelper.Button("OK"));
+                Assert.Equal("two", Document.CodeEditor.Document.Text);
+
+                File.WriteAllText(Filename, "three");
+                AppHelper.Answer(() => AppHelper.Call(Document, "Editor_Activated", Document, System.EventArgs.Empty), Dialog =>
+                {
+                    File.Delete(Filename);
+                    AppHelper.Button("OK")(Dialog);
+                });
+                Assert.Equal("two", Document.CodeEditor.Document.Text);
+            }
+            finally
+            {
+                AppHelper.Close(Main);
+            }
+        }
+
+        [Fact]
         public void OtherFilesOpenAsTheirDocumentsAndDifferenceMarksChangedLines()
         {
             string Folder = TestHelper.NewFolder();
@@ -191,6 +217,10 @@ namespace ImEditor.Tests.Program
                 Assert.Equal(4, ((Photo)AppHelper.Active(Main)).Image.Width);
                 Factory.NewWindow(Path.Combine(Folder, "a.swf"));
                 Assert.Equal(Path.Combine(Folder, "a.swf"), ((Browser)AppHelper.Active(Main)).URL);
+                // A damaged file is reported as not opened.
+                int Count = Main.MdiChildren.Length;
+                Assert.False(Factory.NewWindow(TestHelper.NewFile(Folder, "b.rtf", @"{\rtf1 \'zz}")));
+                Assert.Equal(Count, Main.MdiChildren.Length);
 
                 Assert.True(Factory.NewDifference(Left, Right));
                 Difference Document = (Difference)AppHelper.Active(Main);

@@ -131,7 +131,7 @@ namespace ImEditor.Tests.Program
             }
         }
 
-        private static string CheckUpdate(string ReleaseVersion, out LinkLabel Link)
+        private static string CheckUpdate(string ReleaseVersion, out LinkLabel Link, string URL = null)
         {
             AppConfig Config = new AppConfig();
             string Kept = Config.GetValue("UpdateURL", "http://updates.example/update.xml");
@@ -141,7 +141,7 @@ namespace ImEditor.Tests.Program
             ImEditor.Addin.Splasher.Close();
             using (System.Net.HttpListener Server = UpdateServer.Server.Start(Port, ReleaseVersion, "http://127.0.0.1/ImEditor-" + ReleaseVersion + ".zip"))
             {
-                Config.SetValue("UpdateURL", string.Format("http://127.0.0.1:{0}/update.xml", Port));
+                Config.SetValue("UpdateURL", URL ?? string.Format("http://127.0.0.1:{0}/update.xml", Port));
                 frmAutoUpdate Dialog = new frmAutoUpdate();
                 try
                 {
@@ -171,6 +171,10 @@ namespace ImEditor.Tests.Program
             Assert.Equal(string.Format(ResourceHelper.GetString("SNewVersionAvailable"), "2.1.0"), CheckUpdate("2.1.0", out Link));
             Assert.Equal("http://127.0.0.1/ImEditor-2.1.0.zip", Link.Links[0].LinkData);
             Assert.Equal(ResourceHelper.GetString("SNoUpdateInfo"), CheckUpdate("2.0.0", out Link));
+            Assert.Equal(string.Format(ResourceHelper.GetString("SNewVersionAvailable"), "10.0.0"), CheckUpdate("10.0.0", out Link));
+            // A page that is not the update file is reported, not left at "checking".
+            string Page = new Uri(TestHelper.NewFile(TestHelper.NewFolder(), "update.xml", "<html><body>Error")).AbsoluteUri;
+            Assert.NotEqual(ResourceHelper.GetString("SCheckNewVersion"), CheckUpdate("2.1.0", out Link, Page));
         }
     }
 }

@@ -88,7 +88,7 @@ namespace ImEditor.Forms.Document
                 switch (ext)
                 {
                     case ".swf":
-                        NewBrowser(sFilename, string.Empty, CheckReopened);
+                        isOk = NewBrowser(sFilename, string.Empty, CheckReopened);
                         break;
                     case ".bmp":
                     case ".jpe":
@@ -101,10 +101,10 @@ namespace ImEditor.Forms.Document
                     case ".tiff":
                     case ".wmf":
                     case ".jfif":
-                        NewPhoto(sFilename, CheckReopened);
+                        isOk = NewPhoto(sFilename, CheckReopened);
                         break;
                     case ".rtf":
-                        NewRTFEditor(sFilename, CheckReopened);
+                        isOk = NewRTFEditor(sFilename, CheckReopened);
                         break;
                     case ".doc":
                     case ".docx":
@@ -114,12 +114,12 @@ namespace ImEditor.Forms.Document
                     case ".pptx":
                     case ".pdf":
                         ImEditor.Common.Functions.ShellExecute(sFilename);
+                        isOk = true;
                         break;
                     default:
-                        NewEditor(sFilename, CheckReopened);
+                        isOk = NewEditor(sFilename, CheckReopened);
                         break;
                 }
-                isOk = true;
             }
             catch (Exception ex)
             {

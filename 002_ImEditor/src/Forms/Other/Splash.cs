@@ -39,7 +39,6 @@ namespace ImEditor.Forms.Other {
             try {
                 if (this.InvokeRequired) {
                     this.Invoke(new MethodInvoker(ChangeStatusText));
-                    lblStatusInfo.Text = statusInfo;
                 } else
                     lblStatusInfo.Text = statusInfo;
             } catch {
