@@ -448,8 +448,6 @@ namespace ImEditor.FindReplace
             if (string.Compare(this.CurrentFilename, Filename, StringComparison.OrdinalIgnoreCase) != 0
                 ||  string.Compare(this.Finder.FindWhat, this.cmbFindWhat.Text, StringComparison.OrdinalIgnoreCase) != 0 )
             {
-				this.CurrentFilename = Filename;
-				this.Finder.Filename = Filename;
                 this.lblTip.Text = string.Format(ResourceHelper.GetString("SCurrentFilename"), Filename);
                 // Stays true only on the first call for a file, so FoundFileNumber counts files
                 // with at least one match, not matches.
@@ -464,6 +462,13 @@ namespace ImEditor.FindReplace
             bool Found = false;
             try
             {
+                // The file is read under the error prompt, and becomes the current one only once
+                // read, so that Retry reads it again.
+                if (IsNewFile)
+                {
+                    this.Finder.Filename = Filename;
+                    this.CurrentFilename = Filename;
+                }
                 Found = this.Finder.Find();
                 if (Found)
                 {
@@ -479,9 +484,9 @@ namespace ImEditor.FindReplace
                     Info.Keyword = this.cmbFindWhat.Text;
                     Info.Text = this.Finder.Lines[this.Finder.Row];
                     Info.Row = this.Finder.Row;
-                    // The code treats Finder.Column as the position just past the match. For
-                    // example, Column 12 with keyword "find" (length 4) reports column 8.
-                    Info.Column = this.Finder.Column - Info.Keyword.Length;
+                    // Finder.Column is the position just past the match. For example, Column 12
+                    // with a match of length 4 reports column 8.
+                    Info.Column = this.Finder.Column - this.Finder.FoundLength;
                     Info.Filename = Filename;
 
                     TextFound(this, new InfoEventArgs(Info));
@@ -496,20 +501,20 @@ namespace ImEditor.FindReplace
                     Application.ProductName, MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Question))
                 {
                     case DialogResult.Abort:
+                        // True brings the caller's loop to its cancel check, which ends the search.
                         this.IsCanceled = true;
-                        break;
+                        return true;
                     case DialogResult.Retry:
                         // Retry calls this method again on the same file. Each further error shows
                         // the prompt again.
                         return FindNext(Filename);
                     case DialogResult.Ignore:
-                        // Ignore returns true, so the caller's loop keeps calling this method on
-                        // the same file.
-                        return true;
+                        // Ignore skips the rest of this file.
+                        return false;
                 }
 
-                // Reached after Abort, or if the prompt returns any other result. Returning false
-                // ends the loop for this file.
+                // Reached if the prompt returns any other result. Returning false ends the loop
+                // for this file.
                 Found = false;
             }
 
@@ -550,7 +555,7 @@ namespace ImEditor.FindReplace
             }
             else
             {
-                Instance.Show(OwnerForm);
+                if (!Instance.Visible) Instance.Show(OwnerForm);
                 Instance.BringToFront();
             }
             return Instance;
@@ -570,7 +575,7 @@ namespace ImEditor.FindReplace
             }
             else
             {
-                Instance.Show(OwnerForm);
+                if (!Instance.Visible) Instance.Show(OwnerForm);
                 Instance.BringToFront();
             }
 
@@ -615,13 +620,23 @@ namespace ImEditor.FindReplace
                 return;
             }
 
-            // Counters and cancellation are reset before every new search.
+            // Counters, cancellation and the current file are reset before every new search, so
+            // each file is searched from its start.
             this.FoundNumber = 0;
             this.FoundFileNumber = 0;
             this.FileNumber = 0;
             this.IsCanceled = false;
+            this.CurrentFilename = string.Empty;
 
-            bool Success = this.LoadFiles();
+            bool Success = false;
+            try
+            {
+                Success = this.LoadFiles();
+            }
+            catch (Exception)
+            {
+                // A folder that does not exist or can't be read is reported as an error below.
+            }
 
             // FindStart is raised whether or not the file list loaded. Only the message text
             // differs.
@@ -671,8 +686,7 @@ namespace ImEditor.FindReplace
                             return;
                         }
 
-                        // Counts one match for every true result, including a true returned after
-                        // Ignore in the error prompt.
+                        // Counts one match for every true result.
                         FoundNumber++;
                     }
                 }

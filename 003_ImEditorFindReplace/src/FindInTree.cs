@@ -116,11 +116,6 @@ namespace ImEditor.FindReplace
             if (string.Compare(CurrentFilename, Filename, StringComparison.OrdinalIgnoreCase) != 0
                 || string.Compare(Finder.FindWhat, this.cmbFindWhat.Text, StringComparison.OrdinalIgnoreCase) != 0)
             {
-                CurrentFilename = Filename;
-                // The filename is handed to Finder only on a change, so repeated calls on the same
-                // file continue from the previous hit instead of restarting.
-                Finder.Filename = Filename;
-
                 this.lblTip.Text = string.Format(ResourceHelper.GetString("SCurrentFilename"), Filename);
 
                 IsNewFile = true;
@@ -134,6 +129,15 @@ namespace ImEditor.FindReplace
             bool Found = false;
             try
             {
+                // The filename is handed to Finder only on a change, so repeated calls on the same
+                // file continue from the previous hit instead of restarting. It is read under the
+                // error prompt, and becomes the current one only once read, so that Retry reads
+                // it again.
+                if (IsNewFile)
+                {
+                    Finder.Filename = Filename;
+                    CurrentFilename = Filename;
+                }
                 Found = Finder.Find();
                 if (Found)
                 {
@@ -152,11 +156,10 @@ namespace ImEditor.FindReplace
                     tf.Keyword = this.cmbFindWhat.Text;
                     tf.Text = Finder.Lines[Finder.Row];
                     tf.Row = Finder.Row;
-                    // Finder.Column is taken as the position just past the match, so the keyword
-                    // length is subtracted to give its start. For example, a four-character
-                    // keyword ending at column 10 is reported at column 6. Under pattern matching
-                    // the match length can differ from the typed text's length.
-                    tf.Column = Finder.Column - tf.Keyword.Length;
+                    // Finder.Column is the position just past the match, so the match's length is
+                    // subtracted to give its start. For example, a four-character match ending at
+                    // column 10 is reported at column 6.
+                    tf.Column = Finder.Column - Finder.FoundLength;
                     tf.Filename = Filename;
 
                     TextFound(this, new InfoEventArgs(tf));
@@ -168,11 +171,9 @@ namespace ImEditor.FindReplace
                 switch (MessageBox.Show(msg, Application.ProductName, MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Question))
                 {
                     case DialogResult.Abort:
-                        // Abort sets the cancel flag and falls through to return false. That ends
-                        // the loop for this file, but the remaining files are still searched,
-                        // because the flag is only checked after a hit.
+                        // True brings the caller's loop to its cancel check, which ends the search.
                         IsCanceled = true;
-                        break;
+                        return true;
 
                     case DialogResult.Retry:
                         // Retry calls this method again with the same file and has no limit, so a
@@ -180,9 +181,8 @@ namespace ImEditor.FindReplace
                         return FindNext(Filename);
 
                     case DialogResult.Ignore:
-                        // Ignore returns true, so the caller's loop goes on with this file and
-                        // counts one more hit even though none was found.
-                        return true;
+                        // Ignore skips the rest of this file.
+                        return false;
                 }
 
                 Found = false;
@@ -292,7 +292,7 @@ namespace ImEditor.FindReplace
             }
             else
             {
-                Instance.Show(OwnerForm);
+                if (!Instance.Visible) Instance.Show(OwnerForm);
                 Instance.BringToFront();
             }
 
@@ -316,7 +316,7 @@ namespace ImEditor.FindReplace
             else
             {
                 Instance.SelectedNode = CurrentNode;
-                Instance.Show(OwnerForm);
+                if (!Instance.Visible) Instance.Show(OwnerForm);
                 Instance.BringToFront();
             }
 
@@ -401,6 +401,9 @@ namespace ImEditor.FindReplace
             FileNumber = 0;
 
             IsCanceled = false;
+
+            // Each search reads its files again from their start.
+            CurrentFilename = string.Empty;
 
             bool Loaded = LoadFiles();
 

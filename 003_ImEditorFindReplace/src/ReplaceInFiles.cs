@@ -73,8 +73,8 @@ namespace ImEditor.FindReplace
                 if (string.IsNullOrEmpty(s)) continue;
 
                 // This matches directories whose names fit the pattern and descends into them with
-                // the full type string. The files found there are added again by the search below
-                // whenever subfolders are included.
+                // the full type string. A file found again, as happens when subfolders are
+                // included, is kept once.
                 string[] NewFilePathes = Directory.GetDirectories(DirectoryName, s, Option);
                 foreach (string NewFilePath in NewFilePathes)
                 {
@@ -87,7 +87,7 @@ namespace ImEditor.FindReplace
                 string[] NewFileNames = Directory.GetFiles(DirectoryName, s, Option);
                 foreach (string NewFileName in NewFileNames)
                 {
-                    Files.Add(NewFileName);
+                    if (!Files.Contains(NewFileName)) Files.Add(NewFileName);
                 }
             }
 
@@ -112,7 +112,7 @@ namespace ImEditor.FindReplace
             string[] NewFileNames = Directory.GetFiles(FilePath, FileType, Option);
             foreach (string NewFileName in NewFileNames)
             {
-                Files.Add(NewFileName);
+                if (!Files.Contains(NewFileName)) Files.Add(NewFileName);
             }
             return true;
         }
@@ -131,8 +131,6 @@ namespace ImEditor.FindReplace
             if (string.Compare(CurrentFilename, Filename, StringComparison.OrdinalIgnoreCase) != 0 ||
                 string.Compare(Finder.FindWhat, cmbFindWhat.Text, StringComparison.OrdinalIgnoreCase) != 0)
             {
-                CurrentFilename = Filename;
-                Finder.Filename = Filename;
                 lblTip.Text = string.Format(ResourceHelper.GetString("SCurrentFilename"), Filename);
 
                 NewFile = true;
@@ -147,6 +145,13 @@ namespace ImEditor.FindReplace
             bool Result = false;
             try
             {
+                // The file is read under the error prompt, and becomes the current one only once
+                // read, so that Retry reads it again.
+                if (NewFile)
+                {
+                    Finder.Filename = Filename;
+                    CurrentFilename = Filename;
+                }
                 Result = Finder.Replace();
                 if (Result)
                 {
@@ -158,9 +163,9 @@ namespace ImEditor.FindReplace
                     FindInfo.Keyword = cmbFindWhat.Text;
                     FindInfo.Text = Finder.Lines[Finder.Row];
                     FindInfo.Row = Finder.Row;
-                    // Column is just past the match, so subtracting the keyword length gives the
+                    // Column is just past the inserted text, so subtracting its length gives the
                     // start of the match.
-                    FindInfo.Column = Finder.Column - FindInfo.Keyword.Length;
+                    FindInfo.Column = Finder.Column - Finder.ReplaceText.Length;
                     FindInfo.Filename = Filename;
 
                     if (TextReplaced != null)
@@ -172,13 +177,13 @@ namespace ImEditor.FindReplace
             catch (Exception eError)
             {
                 string Message = string.Format(ResourceHelper.GetString("SReplaceErrorQuestion"), Filename, FoundNumber, eError.Message);
-                // Abort stops the whole run, Retry tries the same file again, and Ignore returns
-                // true so the caller keeps looping.
+                // Abort stops the whole run (true brings the caller's loop to its cancel check),
+                // Retry tries the same file again, and Ignore skips the rest of the file.
                 switch (MessageBox.Show(Message, Application.ProductName, MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Question))
                 {
-                    case DialogResult.Abort: IsCanceled = true; break;
+                    case DialogResult.Abort: IsCanceled = true; return true;
                     case DialogResult.Retry: return ReplaceNext(Filename);
-                    case DialogResult.Ignore: return true;
+                    case DialogResult.Ignore: return false;
                 }
                 Result = false;
             }
@@ -209,7 +214,8 @@ namespace ImEditor.FindReplace
             }
             else
             {
-                Instance.Show(OwnerForm);
+                // A form that is already shown can't be shown again.
+                if (!Instance.Visible) Instance.Show(OwnerForm);
                 Instance.BringToFront();
             }
             return Instance;
@@ -226,7 +232,7 @@ namespace ImEditor.FindReplace
             }
             else
             {
-                Instance.Show(OwnerForm);
+                if (!Instance.Visible) Instance.Show(OwnerForm);
                 Instance.BringToFront();
             }
             Instance.cmbFileTypes.Text = FileType;
@@ -271,13 +277,25 @@ namespace ImEditor.FindReplace
             // Nothing starts while the key or the folder is empty.
             if (cmbFindWhat.Text.Length <= 0 || cmbDirectory.Text.Length <= 0) return;
             
-            // The counters are reset here because the same dialog instance is reused between runs.
+            // The counters and the current file are reset here because the same dialog instance
+            // is reused between runs; each run reads its files again.
             FoundNumber = 0;
             FoundFileNumber = 0;
             FileNumber = 0;
             IsCanceled = false;
+            CurrentFilename = string.Empty;
+            // A click during the run, which DoEvents lets through, is not taken.
+            btnReplaceAll.Enabled = false;
 
-            bool LoadFilesResult = LoadFiles();
+            bool LoadFilesResult = false;
+            try
+            {
+                LoadFilesResult = LoadFiles();
+            }
+            catch (Exception)
+            {
+                // A folder that does not exist or can't be read is reported as an error below.
+            }
             if (ReplaceStart != null)
             {
                 string Result = string.Empty;
@@ -314,6 +332,7 @@ namespace ImEditor.FindReplace
                             {
                                 ReplaceFinished(this, new InfoEventArgs(lblTip.Text + Environment.NewLine + Temp));
                             }
+                            btnReplaceAll.Enabled = true;
                             return;
                         }
                         FoundNumber++;
@@ -326,6 +345,7 @@ namespace ImEditor.FindReplace
                     ReplaceFinished(this, new InfoEventArgs(Result));
                 }
             }
+            btnReplaceAll.Enabled = true;
         }
 
         private void btnClose_Click(object sender, EventArgs e)

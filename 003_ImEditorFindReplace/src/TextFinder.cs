@@ -66,15 +66,16 @@ namespace ImEditor.FindReplace
 
         public string Text
         {
-            // The text is rebuilt on every read, with a newline after each line, including the
-            // last. A file of "ab" and "c" gives "ab\r\nc\r\n" on Windows.
+            // The text is rebuilt on every read, with a line feed after each line, including the
+            // last, so that a pattern's $ matches at each line's end. A file of "ab" and "c" gives
+            // "ab\nc\n".
             get
             {
                 StringBuilder sb = new StringBuilder();
                 foreach (string s in Lines)
                 {
                     sb.Append(s);
-                    sb.Append(Environment.NewLine);
+                    sb.Append('\n');
                 }
                 return sb.ToString();
             }
@@ -113,6 +114,15 @@ namespace ImEditor.FindReplace
         int FoundNumber;
         int CharIndex;
 
+        int foundLength;
+        /// <summary>
+        /// The length of the last match, which ends just before Column.
+        /// </summary>
+        public int FoundLength
+        {
+            get { return foundLength; }
+        }
+
         public TextFinder()
         {
             matchCase = false;
@@ -140,7 +150,7 @@ namespace ImEditor.FindReplace
 
         /// <summary>
         /// Turns the absolute CharIndex into Row and Column by subtracting each line's length plus
-        /// the newline length. For lines "ab" and "cd" on Windows, index 5 gives row 1, column 1.
+        /// one for its line feed. For lines "ab" and "cd", index 4 gives row 1, column 1.
         /// </summary>
         private bool GetRowAndColumn()
         {
@@ -164,9 +174,10 @@ namespace ImEditor.FindReplace
                     }
                     C++;
                 }
-                if (Finded) break;
+                // A position at the line's end, where its line feed stands, is in this line too.
+                if (Finded || C >= Index) break;
                 Index -= s.Length;
-                Index -= Environment.NewLine.Length;
+                Index -= 1;
                 R++;
             }
             Row = R;
@@ -178,8 +189,8 @@ namespace ImEditor.FindReplace
 
         /// <summary>
         /// Regex mode works on the joined text from CharIndex onward and advances CharIndex past
-        /// the match. Plain mode scans line by line from Row and leaves Column just after the
-        /// match.
+        /// the match. Plain mode scans line by line from Row. Both leave Column just after the
+        /// match and FoundLength its length.
         /// </summary>
         public bool Find()
         {
@@ -197,9 +208,14 @@ namespace ImEditor.FindReplace
                     {
                         CharIndex = M.Index;
                         bool Success = GetRowAndColumn();
-                        // Moving past the match keeps the next call from returning the same
-                        // position.
-                        if (Success) CharIndex += M.Length;
+                        // Moving past the match, or one character past an empty match, keeps the
+                        // next call from returning the same position.
+                        if (Success)
+                        {
+                            foundLength = M.Length;
+                            Column += M.Length;
+                            CharIndex += Math.Max(M.Length, 1);
+                        }
                         return Success;
                     }
                 }
@@ -246,18 +262,20 @@ namespace ImEditor.FindReplace
                     if (Index >= PrevColumn || (i > PrevRow && Index >= 0))
                     {
                         // Column points just past the match, and callers recover the start as
-                        // Column minus the length of FindWhat.
+                        // Column minus FoundLength.
                         Column = Index + FindWhat.Length;
+                        foundLength = FindWhat.Length;
                         Row = i;
                         FoundNumber++;
                         return true;
                     }
 
-                    // Skips past this hit and keeps Index as the position within the whole row for
-                    // the next comparison.
-                    NewRow = NewRow.Substring(SubIndex + FindKey.Length);
+                    // Moves one character on from this hit, so that a hit sharing its padding
+                    // space is still seen, and keeps Index as the position within the whole row
+                    // for the next comparison.
+                    NewRow = NewRow.Substring(SubIndex + 1);
                     SubIndex = NewRow.IndexOf(FindKey);
-                    Index += SubIndex + FindKey.Length;
+                    Index += SubIndex + 1;
                 }
             }
             return false;
@@ -274,9 +292,11 @@ namespace ImEditor.FindReplace
             if (Find())
             {
                 string OldText = Lines[Row];
-                // Rebuilds the line around the matched span. This assumes the span is exactly
-                // FindWhat.Length characters long.
-                Lines[Row] = OldText.Substring(0, Column - FindWhat.Length) + ReplaceText + OldText.Substring(Column);
+                // Rebuilds the line around the matched span, which ends at Column.
+                Lines[Row] = OldText.Substring(0, Column - FoundLength) + ReplaceText + OldText.Substring(Column);
+                // The next search starts after the inserted text, which may hold the key again.
+                Column += ReplaceText.Length - FoundLength;
+                CharIndex += ReplaceText.Length - FoundLength;
                 File.WriteAllLines(Filename, Lines, Encoding.Default);
                 return true;
             }
@@ -295,7 +315,9 @@ namespace ImEditor.FindReplace
             while (Find())
             {
                 string OldText = Lines[Row];
-                Lines[Row] = OldText.Substring(0, Column - FindWhat.Length) + ReplaceText + OldText.Substring(Column);
+                Lines[Row] = OldText.Substring(0, Column - FoundLength) + ReplaceText + OldText.Substring(Column);
+                Column += ReplaceText.Length - FoundLength;
+                CharIndex += ReplaceText.Length - FoundLength;
                 Result = true;
             }
             if (Result)

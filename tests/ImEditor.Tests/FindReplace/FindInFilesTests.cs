@@ -48,5 +48,49 @@ namespace ImEditor.Tests.FindReplace
                 Dialog.Close();
             }
         }
+
+        [Fact]
+        public void FindAgainStartsOverAndAnErrorIsSkippedOrEndsTheSearch()
+        {
+            string Folder = TestHelper.NewFolder();
+            TestHelper.NewFile(Folder, "a.txt", "key");
+            FindInFiles Dialog = FindInFiles.ShowSingleInstance(null, "*.txt", Folder);
+            try
+            {
+                List<string> Messages = new List<string>();
+                Dialog.FindStart += (s, e) => Messages.Add((string)e.Info);
+                Dialog.FindFinished += (s, e) => Messages.Add((string)e.Info);
+                Button Find = TestHelper.Find<Button>(Dialog, "btnFind");
+                TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "key";
+                Find.PerformClick();
+                Find.PerformClick();
+                Assert.Equal(string.Format(ResourceHelper.GetString("SFindReplaceFinished"), 1, 1, 1), Messages[3]);
+
+                // A pattern that can't be read fails in each file: Ignore skips the file, Abort
+                // ends the search.
+                TestHelper.NewFile(Folder, "b.txt", "key");
+                TestHelper.Find<CheckBox>(Dialog, "ckbRegularExpressions").Checked = true;
+                TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "key(";
+                int Prompts = 0;
+                System.Action<Form> Ignore = Prompt => { Prompts++; Tests.AppHelper.Button("Ignore")(Prompt); };
+                System.Action<Form> Abort = Prompt => { Prompts++; Tests.AppHelper.Button("Abort")(Prompt); };
+                Tests.AppHelper.Answer(Find.PerformClick, Ignore, Ignore, Abort, Abort);
+                Assert.Equal(2, Prompts);
+                Assert.Equal(string.Format(ResourceHelper.GetString("SFindReplaceFinished"), 0, 0, 2), Messages[5]);
+                Prompts = 0;
+                Tests.AppHelper.Answer(Find.PerformClick, Abort, Abort);
+                Assert.Equal(1, Prompts);
+                Assert.StartsWith(ResourceHelper.GetString("SFindReplaceCanceled"), Messages[7]);
+
+                // A folder that does not exist is reported at the start.
+                TestHelper.Find<ComboBox>(Dialog, "cmbDirectory").Text = Path.Combine(Folder, "none");
+                Find.PerformClick();
+                Assert.Equal(ResourceHelper.GetString("SFindStartErrorInfo"), Messages[8]);
+            }
+            finally
+            {
+                Dialog.Close();
+            }
+        }
     }
 }

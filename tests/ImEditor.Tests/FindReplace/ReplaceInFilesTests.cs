@@ -40,5 +40,58 @@ namespace ImEditor.Tests.FindReplace
                 Dialog.Close();
             }
         }
+
+        [Fact]
+        public void EachRunReadsEveryFileOnceAndAnErrorIsSkippedOrEndsTheRun()
+        {
+            string Folder = TestHelper.NewFolder();
+            Directory.CreateDirectory(Path.Combine(Folder, "sub", "deeper"));
+            string Filename = TestHelper.NewFile(Path.Combine(Folder, "sub", "deeper"), "a.txt", "old");
+
+            ReplaceInFiles Dialog = ReplaceInFiles.ShowSingleInstance(null, "*.*", Folder);
+            try
+            {
+                List<string> Messages = new List<string>();
+                Dialog.ReplaceStart += (s, e) => Messages.Add((string)e.Info);
+                Dialog.ReplaceFinished += (s, e) => Messages.Add((string)e.Info);
+                Button ReplaceAll = TestHelper.Find<Button>(Dialog, "btnReplaceAll");
+                // A click while the run goes on is not taken.
+                Dialog.TextReplaced += (s, e) => ReplaceAll.PerformClick();
+                TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "old";
+                TestHelper.Find<ComboBox>(Dialog, "cmbReplaceWith").Text = "new";
+                TestHelper.Find<CheckBox>(Dialog, "ckbSearchSubDirectories").Checked = true;
+                ReplaceAll.PerformClick();
+                Assert.Equal(string.Format(ResourceHelper.GetString("SFindReplaceFinished"), 1, 1, 1), Messages[1]);
+
+                // The next run reads the file again.
+                File.WriteAllText(Filename, "old");
+                ReplaceAll.PerformClick();
+                Assert.Equal("new", File.ReadAllText(Filename).Trim());
+
+                // A pattern that can't be read fails in each file: Ignore skips the file, Abort
+                // ends the run.
+                TestHelper.NewFile(Folder, "b.txt", "old");
+                TestHelper.Find<CheckBox>(Dialog, "ckbRegularExpressions").Checked = true;
+                TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "old(";
+                int Prompts = 0;
+                System.Action<Form> Ignore = Prompt => { Prompts++; Tests.AppHelper.Button("Ignore")(Prompt); };
+                System.Action<Form> Abort = Prompt => { Prompts++; Tests.AppHelper.Button("Abort")(Prompt); };
+                Tests.AppHelper.Answer(ReplaceAll.PerformClick, Ignore, Ignore, Abort, Abort);
+                Assert.Equal(2, Prompts);
+                Prompts = 0;
+                Tests.AppHelper.Answer(ReplaceAll.PerformClick, Abort, Abort);
+                Assert.Equal(1, Prompts);
+                Assert.StartsWith(ResourceHelper.GetString("SFindReplaceCanceled"), Messages[7]);
+
+                // A folder that does not exist is reported at the start.
+                TestHelper.Find<ComboBox>(Dialog, "cmbDirectory").Text = Path.Combine(Folder, "none");
+                ReplaceAll.PerformClick();
+                Assert.Equal(ResourceHelper.GetString("SFindStartErrorInfo"), Messages[8]);
+            }
+            finally
+            {
+                Dialog.Close();
+            }
+        }
     }
 }

@@ -10,7 +10,8 @@ namespace ImEditor.Tests.FindReplace
         private static List<string> Walk(TextFinder Finder)
         {
             List<string> Found = new List<string>();
-            while (Finder.Find())
+            // Bounded, so a search that stands still fails instead of running on.
+            while (Finder.Find() && Found.Count < 10)
             {
                 Found.Add(Finder.Row + ":" + Finder.Column);
             }
@@ -39,7 +40,19 @@ namespace ImEditor.Tests.FindReplace
             Finder.RegularExpressions = true;
             Finder.FindWhat = "^count";
             Finder.Filename = Filename;
-            Assert.Equal(new[] { "1:0" }, Walk(Finder));
+            Assert.Equal(new[] { "1:5" }, Walk(Finder));
+
+            // An empty match at the line's end is found once, in its own line.
+            Finder.FindWhat = "$";
+            Finder.Filename = TestHelper.NewFile(TestHelper.NewFolder(), "b.txt", "a a", "b");
+            Assert.Equal(new[] { "0:3", "1:1" }, Walk(Finder));
+
+            // Two whole words apart by one space are both found.
+            Finder.RegularExpressions = false;
+            Finder.MatchWholeWord = true;
+            Finder.FindWhat = "a";
+            Finder.Filename = Finder.Filename;
+            Assert.Equal(new[] { "0:1", "0:3" }, Walk(Finder));
         }
 
         [Fact]
@@ -57,6 +70,22 @@ namespace ImEditor.Tests.FindReplace
             Assert.True(Finder.ReplaceAll());
             Assert.Equal(new[] { "a new b new", "new" }, File.ReadAllLines(Filename));
             Assert.False(Finder.ReplaceAll());
+
+            // A replacement that holds the key is not searched again.
+            Finder.FindWhat = "new";
+            Finder.ReplaceText = "renew";
+            Finder.Filename = Filename;
+            Assert.True(Finder.ReplaceAll());
+            Assert.Equal(new[] { "a renew b renew", "renew" }, File.ReadAllLines(Filename));
+
+            // A pattern replaces the text it matched, whatever the pattern's own length.
+            Finder.RegularExpressions = true;
+            Finder.FindWhat = "r\\w+";
+            Finder.ReplaceText = "old";
+            Finder.Filename = Filename;
+            Assert.True(Finder.Replace());
+            Assert.True(Finder.ReplaceAll());
+            Assert.Equal(new[] { "a old b old", "old" }, File.ReadAllLines(Filename));
         }
     }
 }
