@@ -257,7 +257,7 @@ namespace ImEditor.Controls
 
         public bool Rename(string NewFilename)
         {
-            if (string.IsNullOrEmpty(NewFilename))
+            if (string.IsNullOrWhiteSpace(NewFilename))
             {
                 return false;
             }

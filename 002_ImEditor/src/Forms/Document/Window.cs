@@ -55,7 +55,7 @@ namespace ImEditor.Forms.Document {
         /// is not updated here.
         /// </summary>
         public virtual bool Rename(string NewFilename) {
-            if (string.IsNullOrEmpty(NewFilename))
+            if (string.IsNullOrWhiteSpace(NewFilename))
                 return false;
 
             // file info after rename
