@@ -119,6 +119,17 @@ namespace ImEditor.Tests
         }
 
         /// <summary>
+        /// Runs Body and answers each message box that it shows with the button of the next text;
+        /// gives the number of boxes answered.
+        /// </summary>
+        public static int Prompts(Action Body, params string[] Texts)
+        {
+            int Count = 0;
+            Answer(Body, Texts.Select(Text => (Action<Form>)(Dialog => { Count++; Button(Text)(Dialog); })).ToArray());
+            return Count;
+        }
+
+        /// <summary>
         /// Answers a file dialog with a full file name.
         /// </summary>
         public static Action<Form> FileName(string Filename)

@@ -71,15 +71,9 @@ namespace ImEditor.Tests.FindReplace
                 TestHelper.NewFile(Folder, "b.txt", "key");
                 TestHelper.Find<CheckBox>(Dialog, "ckbRegularExpressions").Checked = true;
                 TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "key(";
-                int Prompts = 0;
-                System.Action<Form> Ignore = Prompt => { Prompts++; Tests.AppHelper.Button("Ignore")(Prompt); };
-                System.Action<Form> Abort = Prompt => { Prompts++; Tests.AppHelper.Button("Abort")(Prompt); };
-                Tests.AppHelper.Answer(Find.PerformClick, Ignore, Ignore, Abort, Abort);
-                Assert.Equal(2, Prompts);
+                Assert.Equal(2, Tests.AppHelper.Prompts(Find.PerformClick, "Ignore", "Ignore", "Abort", "Abort"));
                 Assert.Equal(string.Format(ResourceHelper.GetString("SFindReplaceFinished"), 0, 0, 2), Messages[5]);
-                Prompts = 0;
-                Tests.AppHelper.Answer(Find.PerformClick, Abort, Abort);
-                Assert.Equal(1, Prompts);
+                Assert.Equal(1, Tests.AppHelper.Prompts(Find.PerformClick, "Abort", "Abort"));
                 Assert.StartsWith(ResourceHelper.GetString("SFindReplaceCanceled"), Messages[7]);
 
                 // A folder that does not exist is reported at the start.

@@ -41,14 +41,10 @@ namespace ImEditor.Tests.FindReplace
                 string Locked = TestHelper.NewFile(Folder, "locked.txt", "key");
                 Root.Nodes.Insert(0, "locked.txt").Tag = Locked;
                 Found.Clear();
-                int Prompts = 0;
-                System.Action<Form> Ignore = Prompt => { Prompts++; Tests.AppHelper.Button("Ignore")(Prompt); };
-                System.Action<Form> Abort = Prompt => { Prompts++; Tests.AppHelper.Button("Abort")(Prompt); };
                 using (new System.IO.FileStream(Locked, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None))
                 {
-                    Tests.AppHelper.Answer(TestHelper.Find<Button>(Dialog, "btnFind").PerformClick, Ignore, Abort, Abort);
+                    Assert.Equal(1, Tests.AppHelper.Prompts(TestHelper.Find<Button>(Dialog, "btnFind").PerformClick, "Ignore", "Abort", "Abort"));
                 }
-                Assert.Equal(1, Prompts);
                 Assert.Equal(new[] { (string)Child.Tag }, Found);
             }
             finally

@@ -73,14 +73,8 @@ namespace ImEditor.Tests.FindReplace
                 TestHelper.NewFile(Folder, "b.txt", "old");
                 TestHelper.Find<CheckBox>(Dialog, "ckbRegularExpressions").Checked = true;
                 TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "old(";
-                int Prompts = 0;
-                System.Action<Form> Ignore = Prompt => { Prompts++; Tests.AppHelper.Button("Ignore")(Prompt); };
-                System.Action<Form> Abort = Prompt => { Prompts++; Tests.AppHelper.Button("Abort")(Prompt); };
-                Tests.AppHelper.Answer(ReplaceAll.PerformClick, Ignore, Ignore, Abort, Abort);
-                Assert.Equal(2, Prompts);
-                Prompts = 0;
-                Tests.AppHelper.Answer(ReplaceAll.PerformClick, Abort, Abort);
-                Assert.Equal(1, Prompts);
+                Assert.Equal(2, Tests.AppHelper.Prompts(ReplaceAll.PerformClick, "Ignore", "Ignore", "Abort", "Abort"));
+                Assert.Equal(1, Tests.AppHelper.Prompts(ReplaceAll.PerformClick, "Abort", "Abort"));
                 Assert.StartsWith(ResourceHelper.GetString("SFindReplaceCanceled"), Messages[7]);
 
                 // A folder that does not exist is reported at the start.
