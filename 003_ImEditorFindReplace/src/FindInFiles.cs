@@ -686,7 +686,8 @@ namespace ImEditor.FindReplace
                             return;
                         }
 
-                        // Counts one match for every true result.
+                        // Counts one match for every true result; the true after Abort ends the
+                        // search above instead.
                         FoundNumber++;
                     }
                 }

@@ -431,7 +431,8 @@ namespace ImEditor.FindReplace
                     FileNumber++;
 
                     // FindNext returns true once per hit, so this loop runs once for each match in
-                    // the file and stops at the first miss or error.
+                    // the file and stops at the first miss or skipped error; after Abort it returns
+                    // true once more, to reach the cancel check.
                     while (FindNext(file))
                     {
                         // Pumping messages here keeps the window responsive and lets the Close

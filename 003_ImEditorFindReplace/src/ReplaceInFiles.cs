@@ -318,7 +318,7 @@ namespace ImEditor.FindReplace
                 {
                     FileNumber++;
                     // Each true result is one replacement, so FoundNumber counts the replacements
-                    // made.
+                    // made; the true after Abort ends the run at the cancel check instead.
                     while (ReplaceNext(Filename))
                     {
                         Application.DoEvents();
