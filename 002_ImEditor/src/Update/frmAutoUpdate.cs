@@ -28,6 +28,10 @@ namespace ImEditor.Update
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                Updater.Dispose();
+            }
             base.Dispose(disposing);
         }
 
