@@ -71,9 +71,9 @@ namespace ImEditor.Tests.FindReplace
                 TestHelper.NewFile(Folder, "b.txt", "key");
                 TestHelper.Find<CheckBox>(Dialog, "ckbRegularExpressions").Checked = true;
                 TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "key(";
-                Assert.Equal(2, Tests.AppHelper.Prompts(Find.PerformClick, "Ignore", "Ignore", "Abort", "Abort"));
+                Assert.Equal(2, AppHelper.Prompts(Find.PerformClick, "Ignore", "Ignore", "Abort", "Abort"));
                 Assert.Equal(string.Format(ResourceHelper.GetString("SFindReplaceFinished"), 0, 0, 2), Messages[5]);
-                Assert.Equal(1, Tests.AppHelper.Prompts(Find.PerformClick, "Abort", "Abort"));
+                Assert.Equal(1, AppHelper.Prompts(Find.PerformClick, "Abort", "Abort"));
                 Assert.StartsWith(ResourceHelper.GetString("SFindReplaceCanceled"), Messages[7]);
 
                 // A folder that does not exist is reported at the start.

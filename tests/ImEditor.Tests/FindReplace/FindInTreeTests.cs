@@ -43,7 +43,7 @@ namespace ImEditor.Tests.FindReplace
                 Found.Clear();
                 using (new System.IO.FileStream(Locked, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None))
                 {
-                    Assert.Equal(1, Tests.AppHelper.Prompts(TestHelper.Find<Button>(Dialog, "btnFind").PerformClick, "Ignore", "Abort", "Abort"));
+                    Assert.Equal(1, AppHelper.Prompts(TestHelper.Find<Button>(Dialog, "btnFind").PerformClick, "Ignore", "Abort", "Abort"));
                 }
                 Assert.Equal(new[] { (string)Child.Tag }, Found);
             }

@@ -73,8 +73,8 @@ namespace ImEditor.Tests.FindReplace
                 TestHelper.NewFile(Folder, "b.txt", "old");
                 TestHelper.Find<CheckBox>(Dialog, "ckbRegularExpressions").Checked = true;
                 TestHelper.Find<ComboBox>(Dialog, "cmbFindWhat").Text = "old(";
-                Assert.Equal(2, Tests.AppHelper.Prompts(ReplaceAll.PerformClick, "Ignore", "Ignore", "Abort", "Abort"));
-                Assert.Equal(1, Tests.AppHelper.Prompts(ReplaceAll.PerformClick, "Abort", "Abort"));
+                Assert.Equal(2, AppHelper.Prompts(ReplaceAll.PerformClick, "Ignore", "Ignore", "Abort", "Abort"));
+                Assert.Equal(1, AppHelper.Prompts(ReplaceAll.PerformClick, "Abort", "Abort"));
                 Assert.StartsWith(ResourceHelper.GetString("SFindReplaceCanceled"), Messages[7]);
 
                 // A folder that does not exist is reported at the start.
