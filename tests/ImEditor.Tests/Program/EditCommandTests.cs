@@ -22,7 +22,7 @@ namespace ImEditor.Tests.Program
             frmMain Main = AppHelper.NewMain();
             try
             {
-                string Filename = ((Window)AppHelper.Open(Main, TestHelper.NewFile(TestHelper.NewFolder(), "a.txt", "a"))).Filename;
+                string Filename = AppHelper.Open(Main, TestHelper.NewFile(TestHelper.NewFolder(), "a.txt", "a")).Filename;
                 AppHelper.Click(Main, "tsmEditCustomCopyFilename");
                 Assert.Equal(Filename, Clipboard.GetText());
                 AppHelper.Click(Main, "tsmEditCustomCopyFilePath");
@@ -222,7 +222,7 @@ namespace ImEditor.Tests.Program
                 Window Document = AppHelper.Open(Main, TestHelper.NewFile(TestHelper.NewFolder(), "a.htm", "<b>a</b>"));
                 AppHelper.Click(Main, "tsbShowInBrowser");
                 Assert.Equal(Document.Filename, ((Browser)AppHelper.Active(Main)).URL);
-                ((WeifenLuo.WinFormsUI.Docking.DockContent)Document).Activate();
+                Document.Activate();
                 Application.DoEvents();
                 AppHelper.Click(Main, "tsbShowTextInBrowser");
                 Assert.Equal("<b>a</b>\n", ((Browser)AppHelper.Active(Main)).PageText);
