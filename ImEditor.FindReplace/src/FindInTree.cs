@@ -594,7 +594,7 @@ namespace ImEditor.FindReplace
             // lblTip
             // 
             this.lblTip.Location = new System.Drawing.Point(12, 189);
-            this.lblTip.Name = "lblCurrentFilename";
+            this.lblTip.Name = "lblTip";
             this.lblTip.Size = new System.Drawing.Size(358, 19);
             this.lblTip.TabIndex = 23;
             this.lblTip.Text = "Current Filename:";

@@ -59,7 +59,7 @@ namespace ImEditor.Update
             // lblTitle
             // 
             this.lblTitle.Location = new System.Drawing.Point(41, 21);
-            this.lblTitle.Name = "lblTip";
+            this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new System.Drawing.Size(307, 19);
             this.lblTitle.TabIndex = 4;
             this.lblTitle.Text = "";

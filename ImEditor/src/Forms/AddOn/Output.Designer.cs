@@ -25,7 +25,7 @@ namespace ImEditor.Forms.AddOn {
             // 
             this.tsbDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbDelete.Name = "tsbtnClear";
+            this.tsbDelete.Name = "tsbDelete";
             this.tsbDelete.Size = new System.Drawing.Size(23, 22);
             this.tsbDelete.Text = "Clear";
             this.tsbDelete.Click += new System.EventHandler(this.tsbtnClear_Click);
@@ -34,7 +34,7 @@ namespace ImEditor.Forms.AddOn {
             // 
             this.tsbExport.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbExport.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbExport.Name = "tsbtnSave";
+            this.tsbExport.Name = "tsbExport";
             this.tsbExport.Size = new System.Drawing.Size(23, 22);
             this.tsbExport.Text = "Save";
             this.tsbExport.Click += new System.EventHandler(this.tsbtnSave_Click);
@@ -44,7 +44,7 @@ namespace ImEditor.Forms.AddOn {
             this.tsbWordWrap.CheckOnClick = true;
             this.tsbWordWrap.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbWordWrap.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbWordWrap.Name = "tsbtnWordWrap";
+            this.tsbWordWrap.Name = "tsbWordWrap";
             this.tsbWordWrap.Size = new System.Drawing.Size(23, 22);
             this.tsbWordWrap.Text = "WordWrap";
             this.tsbWordWrap.Click += new System.EventHandler(this.tsbtnWordWrap_Click);
@@ -53,7 +53,7 @@ namespace ImEditor.Forms.AddOn {
             // 
             this.tsbClear.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbClear.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbClear.Name = "tsbtnClearAll";
+            this.tsbClear.Name = "tsbClear";
             this.tsbClear.Size = new System.Drawing.Size(23, 22);
             this.tsbClear.Text = "Clear All";
             this.tsbClear.Click += new System.EventHandler(this.tsbtnClearAll_Click);
