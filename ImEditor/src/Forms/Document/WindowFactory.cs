@@ -629,12 +629,11 @@ namespace ImEditor.Forms.Document
 
         public bool Close(string Filename)
         {
-            string sFilename = Filename;
-            if (string.IsNullOrEmpty(sFilename))
+            if (string.IsNullOrEmpty(Filename))
             {
                 return false;
             }
-            Window doc = GetWindowFromFilename(sFilename);
+            Window doc = GetWindowFromFilename(Filename);
             if (doc == null)
             {
                 return false;
@@ -683,15 +682,14 @@ namespace ImEditor.Forms.Document
 
         public Window GetWindowFromFilename(string Filename)
         {
-            string sFilename = Filename;
-            if (string.IsNullOrEmpty(sFilename))
+            if (string.IsNullOrEmpty(Filename))
             {
                 return null;
             }
             foreach (System.Windows.Forms.Form frm in this.MainWindow.MdiChildren)
             {
                 var doc = (Window)frm;
-                if (doc != null && doc.Filename.ToLower() == sFilename.ToLower())
+                if (doc != null && doc.Filename.ToLower() == Filename.ToLower())
                 {
                     return doc;
                 }
