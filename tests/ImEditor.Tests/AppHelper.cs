@@ -9,7 +9,7 @@ namespace ImEditor.Tests
 {
     /// <summary>
     /// Starts a real main window, reaches its private items, and answers the modal dialogs that a
-    /// job opens, so that none stays open.
+    /// command opens, so that none stays open.
     /// </summary>
     static class AppHelper
     {
