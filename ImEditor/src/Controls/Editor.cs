@@ -301,7 +301,8 @@ namespace ImEditor.Controls
                 Dialog.Document = this.PrintDocument;
                 if (Dialog.ShowDialog() == DialogResult.OK)
                 {
-                    // Mono's preview leaves its own controller on the document, and takes a printing one for its own.
+                    // On Mono, a preview leaves its preview controller on the document, so the
+                    // standard one is set back before printing.
                     this.PrintDocument.PrintController = new StandardPrintController();
                     this.PrintDocument.Print();
                 }

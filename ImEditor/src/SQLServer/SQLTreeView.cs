@@ -300,7 +300,8 @@ namespace ImEditor.SQLServer
 
         private void cmsServer_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // A right click selects the node that the menu then acts on; the menu opens before the tree's own click.
+            // A right click selects the node that the menu then acts on; the menu opens before
+            // the tree's own click.
             TreeNode Clicked = this.GetNodeAt(this.PointToClient(Control.MousePosition));
             if (Clicked != null)
             {
